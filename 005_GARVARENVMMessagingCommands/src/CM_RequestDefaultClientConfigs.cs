@@ -1,0 +1,46 @@
+using System;
+using System.Xml.Serialization;
+
+namespace GARVAREN.VM.Messaging.Commands
+{
+	/// <summary>
+	/// Beschreibung für CM_RequestDefaultClientConfigs.
+	/// </summary>
+	[Serializable()]
+	public class CM_RequestDefaultClientConfigs : XmlCommand
+	{
+		/// <summary>
+		/// This has the same shape as the other default-data requests.
+		/// </summary>
+		private uint managementUID = 0;
+		private int controllInstance = 0;
+
+		[SoapIgnore]
+		public uint ManagementUID
+		{
+			get
+			{
+				return this.managementUID;
+			}
+		}
+
+		[SoapIgnore]
+		public int ControllInstance
+		{
+			get
+			{
+				return this.controllInstance;
+			}
+		}
+
+		/// <summary>
+		/// Both values are stored unchecked.
+		/// </summary>
+		public CM_RequestDefaultClientConfigs(uint managementUID, int controllInstance) : 
+			base(XmlCommandID.CM_RequestDefaultClientConfigs)
+		{
+			this.managementUID = managementUID;
+			this.controllInstance = controllInstance;
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Xml.Serialization;
+using GARVAREN.VM.CommonEnums;
+
+namespace GARVAREN.VM.Messaging.Commands
+{
+  /// <summary>
+  /// Asks for the salt for the given user name.
+  /// </summary>
+  [Serializable()]
+  public class MD_RequestSalt : XmlCommand
+  {
+    private string userName;
+
+    [SoapIgnore]
+    public string UserName
+    {
+      get { return userName; }
+    }
+
+    public MD_RequestSalt(string userName) : base(XmlCommandID.MD_RequestSalt)
+    {
+      this.userName = userName;
+    }
+  }
+}

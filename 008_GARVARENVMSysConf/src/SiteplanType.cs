@@ -1,0 +1,11 @@
+namespace GARVAREN.VM.SysConf
+{
+    /// <summary>
+    /// Zero is FullSize, the default.
+    /// </summary>
+    public enum SiteplanType
+    {
+        FullSize = 0,
+        RectangleSize = 1
+    }
+}

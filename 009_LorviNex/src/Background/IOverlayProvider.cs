@@ -1,0 +1,15 @@
+using System;
+using VideoOS.Platform.Client;
+using VideoOS.Platform.UI;
+
+namespace LorviNex.Background
+{
+    /// <summary>
+    /// The plugin subscribes to OverlayEvent per viewer and disposes each provider when its viewer
+    /// closes.
+    /// </summary>
+    public interface IOverlayProvider : IDisposable
+    {
+        event EventHandler<OverlayEventArgs> OverlayEvent;
+    }
+}
