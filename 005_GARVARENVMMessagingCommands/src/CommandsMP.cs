@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using GARVAREN.Util;
 
 namespace GARVAREN.VM.Messaging.Commands
 {

@@ -32,7 +32,7 @@ namespace GARVAREN.VM.Messaging
          get { return this.connectionUID; }
       }
 
-      public string Message
+      public override string Message
       {
          get { return this.message; }
       }
@@ -48,7 +48,7 @@ namespace GARVAREN.VM.Messaging
          string                         message,
          uint                           connectionUID
       )
-         : base()
+         : base( message )
       {
          this.type          = type;
          this.message       = message;
@@ -234,7 +234,7 @@ namespace GARVAREN.VM.Messaging
               IPAddress bindIP = DnsResolver(bindAddress);
 
               IPAddress address = null, address2 = null;
-              if (!FindNicIPAddress(bindAddress.ToString(), out address, out address2))
+              if (!FindNicIPAddress(bindIP.ToString(), out address, out address2))
               {
                   if (address2 == null)
                   {
@@ -392,6 +392,16 @@ namespace GARVAREN.VM.Messaging
           {
               throw new Exception(string.Format("Certificate '{0}' Not Found !!!", certificateName));
           }
+      }
+
+      protected void FireConnectionEvent( XmlConnectionEvent eventID, string message )
+      {
+         FireConnectionEvent( eventID, message, null );
+      }
+
+      protected void FireConnectionEvent( XmlConnectionEvent eventID, string message, XmlCommand command, int clientIndex )
+      {
+         FireConnectionEvent( eventID, message, command, clientIndex, String.Empty );
       }
 
       protected void FireConnectionEvent
@@ -626,7 +636,7 @@ namespace GARVAREN.VM.Messaging
                           byte[] array = address2.GetAddressBytes();
                           int length = array.Length;
                           bool flag2 = true;
-                          for (int k = 0; ((k < (length / 2)) && flag2); k++)
+                          for (int k = 0; ((k < length) && flag2); k++)
                           {
                               flag2 = array[k] == bytes[k];
                           }

@@ -75,7 +75,27 @@ namespace GARVAREN.VM.Messaging
         /// <summary>
         /// An error occured establishing a SSL connection.
         /// </summary>
-        SSLError
+        SSLError,
+
+        /// <summary>
+        /// No event set yet.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// A client's stream failed; the message was not sent or received.
+        /// </summary>
+        MessageNotSent,
+
+        /// <summary>
+        /// Server could not accept further connections.
+        /// </summary>
+        AcceptFailed,
+
+        /// <summary>
+        /// SSL authentication with a client failed.
+        /// </summary>
+        SslAuthenticationFailed
     }
 
     //

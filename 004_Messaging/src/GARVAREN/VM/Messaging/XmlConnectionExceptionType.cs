@@ -40,6 +40,11 @@ namespace GARVAREN.VM.Messaging
         /// <summary>
         /// Action only valid after connection established.
         /// </summary>
-        HostNotConnected
+        HostNotConnected,
+
+        /// <summary>
+        /// No type set.
+        /// </summary>
+        UnknownError
     }
 }

@@ -671,7 +671,7 @@ namespace GARVAREN.VM.Messaging
                             {
                                 try
                                 {
-                                    clientDataFromIndex.SendQueueTimer?.Change(base.SendTimeout, -1);
+                                    clientDataFromIndex.SendQueueTimer?.Change(SendTimeout, -1);
                                     if (clientDataFromIndex.SslConnection)
                                     {
                                         binaryFormatter.Serialize(clientDataFromIndex.SslStream, xmlCommand);
