@@ -39,8 +39,8 @@ namespace GARVAREN.VM.SysConf
         /// </summary>
         public LPRList()
         {
-            // LprWhite is the default type for a list that has not been configured.
-            LprListType = LprListType.LprWhite;
+            // Whitelist is the default type for a list that has not been configured.
+            LprListType = LprListType.Whitelist;
             LprListEntrys = new List<LprListEntry>();
             LprListUseCameraList = new List<uint>();
         }

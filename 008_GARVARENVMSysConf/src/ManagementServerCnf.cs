@@ -739,7 +739,7 @@ namespace GARVAREN.VM.SysConf
         /// <summary>
         /// Die BackupServerCnf
         /// </summary>
-        public BackupServerCnf BackupServerCnf { get; set; }
+        public BackupServer BackupServerCnf { get; set; }
 
         /// <summary>
         /// Clone the current instance
@@ -860,7 +860,7 @@ namespace GARVAREN.VM.SysConf
 
             // BackupServerCnf is created so it is never null on a new instance. Clone does not
             // copy it, so every clone made from this instance refers to this same object.
-            BackupServerCnf = new BackupServerCnf();
+            BackupServerCnf = new BackupServer();
 
             // A new instance always carries these fixed netterm account values until they are
             // overwritten from stored XML or changed by the user.

@@ -62,6 +62,15 @@ namespace GARVAREN.VM.MetaData
         Point3D = 11,
 
         /// <summary>
+        /// An array of a type is that type with the List bit set.
+        /// </summary>
+        UnsignedShortArray = List | UnsignedShort,
+        FloatArray = List | Float,
+        BoolArray = List | Bool,
+        Matrix18x24Array = List | Matrix18x24,
+        Point3DArray = List | Point3D,
+
+        /// <summary>
         /// Top bit of the 16-bit range, clear of all other values.
         /// </summary>
         List = 0x8000
@@ -139,8 +148,10 @@ namespace GARVAREN.VM.MetaData
     {
         None,
         FatalError,
-        NoSuchElement,
-        StreamBroken
+        TopElementNotFound,
+        StreamBroken,
+        DataLengthNotEqual,
+        CheckFailed
     }
 
     /// <summary>

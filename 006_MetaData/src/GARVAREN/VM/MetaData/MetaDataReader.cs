@@ -885,6 +885,7 @@ namespace GARVAREN.VM.MetaData
                     // An unknown value type is skipped by its declared payload size, so the
                     // following entities stay aligned. Null tells the caller to record it as
                     // unknown.
+                    unknownEntityType = hdr.ID;
                     dataStream.Seek(hdr.Size - metaEntitySize, SeekOrigin.Current);
                     return null;
             }

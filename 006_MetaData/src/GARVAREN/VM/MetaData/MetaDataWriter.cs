@@ -21,9 +21,6 @@ namespace GARVAREN.VM.MetaData
         private const int headerSize = 8;
         private const ushort metaDataVersion = 6;
 
-        /// <summary>
-        /// Returned as int, so the version is written as 4 bytes, not 2.
-        /// </summary>
         public int MetaDataVersion => metaDataVersion;
 
         /// <summary>
@@ -40,9 +37,9 @@ namespace GARVAREN.VM.MetaData
             {
                 // Zero placeholder; the real total is patched in once the footer is written.
                 var streamLength = BitConverter.GetBytes(0);
-                var version = BitConverter.GetBytes(MetaDataVersion);
-                // Payload is a 4-byte length plus a 4-byte version, so this header's size field
-                // reads 16.
+                var version = BitConverter.GetBytes(metaDataVersion);
+                // Payload is a 4-byte length plus a 2-byte version, so this header's size field
+                // reads 14.
                 var streamHeader = SetHeader(ElementID.StreamHeader, streamLength.Length + version.Length);
 
                 // size must grow by exactly what is written, since both the final length and the
@@ -185,8 +182,8 @@ namespace GARVAREN.VM.MetaData
                     size += (uint)streamFooter.Length;
                     ms.Write(streamFooter, 0, streamFooter.Length);
 
-                    // Example: no displays, 20-byte general, 12-byte status gives 8+4+4+20+12+8 =
-                    // 56, written at offset 8.
+                    // Example: no displays, 20-byte general, 12-byte status gives 8+4+2+20+12+8 =
+                    // 54, written at offset 8.
                     streamLength = BitConverter.GetBytes(size);
                     // Seeking back only overwrites those 4 bytes; ToArray returns the whole stream
                     // regardless of position.

@@ -19,7 +19,7 @@ namespace GARVAREN.VM.MetaData.Stream
         /// <summary>
         /// The four bytes after the marker are the payload type plus the three-byte length.
         /// </summary>
-        private static readonly int StreamHeaderLength = StreamBoundaryLength + 4;
+        internal static readonly int StreamHeaderLength = StreamBoundaryLength + 4;
         public static GarvarenTcpMetaDataHeader SearchHeader(byte[] data, int dataLength, ref int offset, out bool invalidPayload)
         {
             int metaDataOffset = -1;

@@ -488,15 +488,26 @@ namespace GARVAREN.VM.MetaData.Stream
             // Get header.
             if (dataHeader == null)
             {
+                // Bytes kept from the previous read (the start of a split header) go in front.
+                if (dataBuffer.Length > 0)
+                {
+                    dataBuffer.Write(data, offset, currentLng);
+                    data = dataBuffer.ToArray();
+                    dataLength = data.Length;
+                    offset = 0;
+                }
                 ClearData();
                 bool badheader;
                 // SearchHeader advances offset past the header. A null result means no complete
-                // header was found in this chunk, and the bytes are dropped.
+                // header was found in this chunk; its last bytes are kept, as they may begin a
+                // header that the next read completes.
                 dataHeader = GarvarenTcpMetaDataHeader.SearchHeader(data, dataLength, ref offset, out badheader);
                 if (dataHeader == null)
                 {
                     if (badheader)
                         IncrementBadFrames();
+                    else
+                        dataBuffer.Write(data, Math.Max(offset, dataLength - GarvarenTcpMetaDataHeader.StreamHeaderLength + 1), Math.Min(dataLength - offset, GarvarenTcpMetaDataHeader.StreamHeaderLength - 1));
                     return;
                 }
                 // Frames over 4 MiB (4,194,304 B) are rejected. The header is discarded, so the
