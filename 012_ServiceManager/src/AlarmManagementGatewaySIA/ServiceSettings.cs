@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using System.ServiceProcess;
 using System.Windows.Forms;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinEditors;
 using Microsoft.Win32;
 using System.Xml.Serialization;
 using ServiceManager;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Infragistics.Win;
 using ServiceManager;
 
 namespace Monitoring

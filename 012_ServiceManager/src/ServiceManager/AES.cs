@@ -222,7 +222,7 @@ namespace ServiceManager
             }
         }
 
-        public static string CreateHashedPassword(string password, byte[] existingSalt)
+        public static string CreateHashedPassword(string password, byte[] existingSalt = null)
         {
             byte[] buf;
             if (existingSalt == null)
