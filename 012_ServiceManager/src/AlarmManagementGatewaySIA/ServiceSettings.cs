@@ -325,6 +325,8 @@ namespace AlarmManagementGatewaySIA
             if (ManagementServerPort != settings.ManagementServerPort)   return false;
             if (SendSIACmds != settings.SendSIACmds)                     return false;
             if (SendQuitCauseSIA != settings.SendQuitCauseSIA)           return false;
+            if (SendSOAPCmds != settings.SendSOAPCmds)                   return false;
+            if (SOAPCmdsPath != settings.SOAPCmdsPath)                   return false;
             // SIADestinationIP is compared as plain text and, unlike the management address, is
             // not validated here.
             if (SIADestinationIP != settings.SIADestinationIP)           return false;

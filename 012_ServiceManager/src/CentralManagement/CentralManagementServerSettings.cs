@@ -283,9 +283,8 @@ namespace CentralManagement
         /// Returns true when this instance matches the other and nothing needs saving, and false as
         /// soon as one compared value differs. The checks stop at the first difference, so the bind
         /// address checks after it do not run and valid stays true in that case. A null argument
-        /// throws on the first dereference. Communication.DateTimeExchangeMin and
-        /// RetryCommunicationTimeSec, and Sentinel.SentinelStartDirectory, are not compared, so a
-        /// change to only those reports equality.
+        /// throws on the first dereference. Sentinel.SentinelStartDirectory, read-only in the grid,
+        /// is not compared.
         /// </summary>
         public bool IsEquals(Settings settings, out bool valid)
         {
@@ -355,6 +354,14 @@ namespace CentralManagement
                 return false;
             }
             if (this.Communication.MaxTCPChannelsClient != settings.Communication.MaxTCPChannelsClient)
+            {
+                return false;
+            }
+            if (this.Communication.DateTimeExchangeMin != settings.Communication.DateTimeExchangeMin)
+            {
+                return false;
+            }
+            if (this.Communication.RetryCommunicationTimeSec != settings.Communication.RetryCommunicationTimeSec)
             {
                 return false;
             }

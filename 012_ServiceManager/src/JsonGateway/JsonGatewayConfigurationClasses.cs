@@ -175,8 +175,7 @@ namespace JsonGateway
             // and both array getters throw.
             FreeAccessPages = new string[0];
             FreeAccessPath = new string[0];
-            // Every new instance gets its own certificate settings, but Clone still shares this
-            // object with the copy.
+            // Every new instance gets its own certificate settings.
             SSLCertificate = new SSLCertificate();
             HttpPort = DefaultHttpPort;
             HttpsPort = DefaultHttpsPort;
@@ -191,11 +190,13 @@ namespace JsonGateway
         /// <returns>A new object that is a copy of this instance.</returns>
         public object Clone()
         {
-            // MemberwiseClone is shallow: the copy shares FreeAccessPagesList, FreeAccessPathList
-            // and the SSLCertificate instance with this object, so changing a list or the
-            // certificate through one copy changes it for both. Assign new instances on the copy
-            // before editing them.
-            return MemberwiseClone();
+            // MemberwiseClone is shallow, so the copy gets its own lists and certificate settings:
+            // an edit to the copy must not change this object.
+            WebserverConfiguration copy = (WebserverConfiguration)MemberwiseClone();
+            copy.FreeAccessPagesList = new List<string>(FreeAccessPagesList);
+            copy.FreeAccessPathList = new List<string>(FreeAccessPathList);
+            copy.SSLCertificate = (SSLCertificate)SSLCertificate.Clone();
+            return copy;
         }
     }
 

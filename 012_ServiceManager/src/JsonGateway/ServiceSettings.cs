@@ -40,19 +40,19 @@ namespace JsonGateway
         /// </summary>
         public const ServicesSettings.CryptoInfo DefaultCryptoInfo = ServicesSettings.CryptoInfo.None;
         // fields
-        [System.Xml.Serialization.XmlElement(ElementName = "Version", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Version")]
         public String Version = DefaultVersion;
-        [System.Xml.Serialization.XmlElement(ElementName = "VersionCompatibility", Order = 1)]
+        [System.Xml.Serialization.XmlElement(ElementName = "VersionCompatibility")]
         public String VersionCompatibility = DefaultVersionCompatibility;
-        [System.Xml.Serialization.XmlElement(ElementName = "ServerIP", Order = 2)]
+        [System.Xml.Serialization.XmlElement(ElementName = "ServerIP")]
         public String ServerIP = DefaultServerIP;
-        [System.Xml.Serialization.XmlElement(ElementName = "ServerPort", Order = 3)]
+        [System.Xml.Serialization.XmlElement(ElementName = "ServerPort")]
         public Int32 ServerPort = DefaultServerPort;
-        [System.Xml.Serialization.XmlElement(ElementName = "BaseLogFileMaxSize", Order = 4)]
+        [System.Xml.Serialization.XmlElement(ElementName = "BaseLogFileMaxSize")]
         public Int64 BaseLogFileMaxSize = DefaultBaseLogFileMaxSize;
-        [System.Xml.Serialization.XmlElement(ElementName = "RollingLogFileMaxSize", Order = 5)]
+        [System.Xml.Serialization.XmlElement(ElementName = "RollingLogFileMaxSize")]
         public Int64 RollingLogFileMaxSize = DefaultRollingLogFileMaxSize;
-        [System.Xml.Serialization.XmlElement(ElementName = "DisableAlarmNotifications", Order = 6)]
+        [System.Xml.Serialization.XmlElement(ElementName = "DisableAlarmNotifications")]
         public bool DisableAlarmNotifications = DefaultDisableAlarmNotifications;
 
         /// <summary>
@@ -60,14 +60,11 @@ namespace JsonGateway
         /// dereference them without a null check. A file that omits the element keeps the fresh
         /// instance.
         /// </summary>
-        [System.Xml.Serialization.XmlElement(ElementName = "WebSocketConfiguration", Order = 7)]
+        [System.Xml.Serialization.XmlElement(ElementName = "WebSocketConfiguration")]
         public WebSocketConfiguration WebSocketConfiguration = new WebSocketConfiguration();
-        [System.Xml.Serialization.XmlElement(ElementName = "WebserverConfiguration", Order = 8)]
+        [System.Xml.Serialization.XmlElement(ElementName = "WebserverConfiguration")]
         public WebserverConfiguration WebserverConfiguration = new WebserverConfiguration();
 
-        /// <summary>
-        /// This field and the ones after it carry no Order, unlike the fields above.
-        /// </summary>
         [System.Xml.Serialization.XmlElement(ElementName = "AlertPictureCacheSizeMB")]
         public Int64 AlertPictureCacheSizeMB = DefaultAlertPictureCacheSizeMB;
         [System.Xml.Serialization.XmlElement(ElementName = "AlertPictureCacheDays")]
@@ -114,7 +111,7 @@ namespace JsonGateway
         }
 
         [System.Xml.Serialization.XmlIgnore]
-        [GlobalizedProperty("SettingsJsonGatewayCategory", "SettingsDescriptionJsonGatewayVersionCompatibility", "SettingsNameSettingsNameJsonGatewayVersionCompatibility")]
+        [GlobalizedProperty("SettingsJsonGatewayCategory", "SettingsDescriptionJsonGatewayVersionCompatibility", "SettingsNameJsonGatewayVersionCompatibility")]
         [ReadOnly(true)]
         public String versionCompatibility
         {
@@ -481,7 +478,7 @@ namespace JsonGateway
         /// </summary>
         [System.Xml.Serialization.XmlIgnore()]
         [DefaultValue(160)]
-        [GlobalizedProperty("SettingsJsonGatewayCategoryThumbnailSize", "SettingsDescriptionJsonGatHttpServerUserPasswordewayThumbnailSizeWidth", "SettingsNameJsonGatewayThumbnailSizeWidth")]
+        [GlobalizedProperty("SettingsJsonGatewayCategoryThumbnailSize", "SettingsDescriptionJsonGatewayThumbnailSizeWidth", "SettingsNameJsonGatewayThumbnailSizeWidth")]
         public Int32 width
         {
             get { return ThumbnailSize.Width; }

@@ -45,6 +45,12 @@ namespace Management
 
         public Communication()
         {
+            this.Default_Tracker3DConnectionServerPort = Communication.DefaultDefault_Tracker3DConnectionServerPort;
+            this.Default_TranscoderConnectionServerPort = Communication.DefaultDefault_TranscoderConnectionServerPort;
+            this.Default_ASSConnectionServerPort = Communication.DefaultDefault_ASSConnectionServerPort;
+            this.Default_JsonConnectionServerPort = Communication.DefaultDefault_JsonConnectionServerPort;
+            this.Default_CMSConnectionServerPort = Communication.DefaultDefault_CMSConnectionServerPort;
+            this.Default_CMSConnectionServerPortEncrypted = Communication.DefaultDefault_CMSConnectionServerPortEncrypted;
             this.KeepAliveCMSConnectionSec = Communication.DefaultKeepAliveCMSConnectionSec;
             this.KeepAliveConnectionSec = Communication.DefaultKeepAliveConnectionSec;
             this.Tracker3DConnectionServerPort = Communication.DefaultTracker3DConnectionServerPort;

@@ -158,6 +158,12 @@ namespace ONVIFAccessControl
         {
             valid = true;
 
+            // A password typed in the door controller editor is stored obfuscated; an empty one
+            // (a new door controller) stays as it is.
+            foreach (DoorController doorController in DoorControllerList)
+                if (!string.IsNullOrEmpty(doorController.DoorControllerPassword) && !AES.IsBase64(doorController.DoorControllerPassword))
+                    doorController.DoorControllerPassword = AES.ObfuscatePassword(doorController.DoorControllerPassword);
+
             if (BaseLogFileMaxSize != settings.BaseLogFileMaxSize) return false;
 
             if (RollingLogFileMaxSize != settings.RollingLogFileMaxSize) return false;
@@ -270,12 +276,6 @@ namespace ONVIFAccessControl
             if (DoorControllerAuthentication != other.DoorControllerAuthentication) return -1;
 
             if (DoorControllerUser != other.DoorControllerUser) return -1;
-
-            if (!AES.IsBase64(DoorControllerPassword))
-            {
-                DoorControllerPassword = AES.ObfuscatePassword(DoorControllerPassword);
-                return -1;
-            }
 
             if (DoorControllerPassword != other.DoorControllerPassword) return -1; 
 

@@ -145,7 +145,6 @@ namespace ServiceManager.Properties
         public static string SettingsDescriptionInterfaceGatewaySetVMTime => ResourceManager.GetString("SettingsDescriptionInterfaceGatewaySetVMTime", resourceCulture);
         public static string SettingsDescriptionIoDriverHttpTimeout => ResourceManager.GetString("SettingsDescriptionIoDriverHttpTimeout", resourceCulture);
         public static string SettingsDescriptionIoDriverRestartIpDeviceSearchTime => ResourceManager.GetString("SettingsDescriptionIoDriverRestartIpDeviceSearchTime", resourceCulture);
-        public static string SettingsDescriptionJsonGatHttpServerUserPasswordewayThumbnailSizeWidth => ResourceManager.GetString("SettingsDescriptionJsonGatHttpServerUserPasswordewayThumbnailSizeWidth", resourceCulture);
         public static string SettingsDescriptionJsonGatewayAlertPictureCacheDays => ResourceManager.GetString("SettingsDescriptionJsonGatewayAlertPictureCacheDays", resourceCulture);
         public static string SettingsDescriptionJsonGatewayAlertPictureCacheSizeMB => ResourceManager.GetString("SettingsDescriptionJsonGatewayAlertPictureCacheSizeMB", resourceCulture);
         public static string SettingsDescriptionJsonGatewayAlertPictureScalingList => ResourceManager.GetString("SettingsDescriptionJsonGatewayAlertPictureScalingList", resourceCulture);
@@ -160,6 +159,7 @@ namespace ServiceManager.Properties
         public static string SettingsDescriptionJsonGatewayMasterLoginUsername => ResourceManager.GetString("SettingsDescriptionJsonGatewayMasterLoginUsername", resourceCulture);
         public static string SettingsDescriptionJsonGatewayServerPort => ResourceManager.GetString("SettingsDescriptionJsonGatewayServerPort", resourceCulture);
         public static string SettingsDescriptionJsonGatewayThumbnailSizeHeight => ResourceManager.GetString("SettingsDescriptionJsonGatewayThumbnailSizeHeight", resourceCulture);
+        public static string SettingsDescriptionJsonGatewayThumbnailSizeWidth => ResourceManager.GetString("SettingsDescriptionJsonGatewayThumbnailSizeWidth", resourceCulture);
         public static string SettingsDescriptionJsonGatewayVersionCompatibility => ResourceManager.GetString("SettingsDescriptionJsonGatewayVersionCompatibility", resourceCulture);
         public static string SettingsDescriptionJsonGatewayWebServerConfigurationCertificateName => ResourceManager.GetString("SettingsDescriptionJsonGatewayWebServerConfigurationCertificateName", resourceCulture);
         public static string SettingsDescriptionJsonGatewayWebServerConfigurationCertificatePassword => ResourceManager.GetString("SettingsDescriptionJsonGatewayWebServerConfigurationCertificatePassword", resourceCulture);
@@ -461,6 +461,7 @@ namespace ServiceManager.Properties
         public static string SettingsNameJsonGatewayMasterLoginUsername => ResourceManager.GetString("SettingsNameJsonGatewayMasterLoginUsername", resourceCulture);
         public static string SettingsNameJsonGatewayThumbnailSizeHeight => ResourceManager.GetString("SettingsNameJsonGatewayThumbnailSizeHeight", resourceCulture);
         public static string SettingsNameJsonGatewayThumbnailSizeWidth => ResourceManager.GetString("SettingsNameJsonGatewayThumbnailSizeWidth", resourceCulture);
+        public static string SettingsNameJsonGatewayVersionCompatibility => ResourceManager.GetString("SettingsNameJsonGatewayVersionCompatibility", resourceCulture);
         public static string SettingsNameJsonGatewayWebServerConfigurationCertificateName => ResourceManager.GetString("SettingsNameJsonGatewayWebServerConfigurationCertificateName", resourceCulture);
         public static string SettingsNameJsonGatewayWebServerConfigurationCertificatePassword => ResourceManager.GetString("SettingsNameJsonGatewayWebServerConfigurationCertificatePassword", resourceCulture);
         public static string SettingsNameJsonGatewayWebServerConfigurationFreeAccessPages => ResourceManager.GetString("SettingsNameJsonGatewayWebServerConfigurationFreeAccessPages", resourceCulture);
@@ -549,7 +550,6 @@ namespace ServiceManager.Properties
         public static string SettingsNameServerIP => ResourceManager.GetString("SettingsNameServerIP", resourceCulture);
         public static string SettingsNameServerPort => ResourceManager.GetString("SettingsNameServerPort", resourceCulture);
         public static string SettingsNameSetSystemTime => ResourceManager.GetString("SettingsNameSetSystemTime", resourceCulture);
-        public static string SettingsNameSettingsNameJsonGatewayVersionCompatibility => ResourceManager.GetString("SettingsNameSettingsNameJsonGatewayVersionCompatibility", resourceCulture);
         public static string SettingsNameSignatureCertificateName => ResourceManager.GetString("SettingsNameSignatureCertificateName", resourceCulture);
         public static string SettingsNameSourceStreamRtsp => ResourceManager.GetString("SettingsNameSourceStreamRtsp", resourceCulture);
         public static string SettingsNameSourceStreamRtspMediaPacketSize => ResourceManager.GetString("SettingsNameSourceStreamRtspMediaPacketSize", resourceCulture);

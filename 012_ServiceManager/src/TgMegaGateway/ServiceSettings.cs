@@ -171,6 +171,7 @@ namespace TgMegaGateway
             }
             if (ServerPort != settings.ServerPort)                              return false;
             if (ComPort != settings.ComPort)                                    return false;
+            if (KeyChan != settings.KeyChan)                                    return false;
             if (ResetMegaAfterConnect != settings.ResetMegaAfterConnect)        return false;
             if (BaseLogFileMaxSize != settings.BaseLogFileMaxSize)              return false;
             if (RollingLogFileMaxSize != settings.RollingLogFileMaxSize)        return false;

@@ -646,6 +646,11 @@ namespace Transcoder
                 return false;
             }
 
+            if (this.ArchiveStreamingBasePort != settings.ArchiveStreamingBasePort)
+            {
+                return false;
+            }
+
             if (this.DisableRTPPortTimespan != settings.DisableRTPPortTimespan)
             {
                 return false;
