@@ -1,6 +1,5 @@
 using System;
 using VideoOS.Platform.Client;
-using VideoOS.Platform.UI;
 
 namespace LorviNex.Background
 {

@@ -39,7 +39,7 @@ namespace LorviNex.Background
             ClientControl.Instance.NewImageViewerControlEvent += NewImageViewerControlEvent;
         }
 
-        private object PropertyChangedReceiver(Message message, FQID sender, FQID related)
+        private object PropertyChangedReceiver(VideoOS.Platform.Messaging.Message message, FQID sender, FQID related)
         {
             UpdateConfiguration();
             return null;

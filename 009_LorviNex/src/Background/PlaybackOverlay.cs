@@ -87,16 +87,17 @@ namespace LorviNex.Background
 			catch (Exception ex)
 			{
 				Logger.Debug("Unable to get the MetadataPlaybackSource", ex);
-				RaiseOverlayEvent(null);
 			}
 
-			// When Get threw, data stays null, so only the null overlay raised in the catch is
-			// sent for this frame.
+			// When Get threw or found nothing, data stays null and a null overlay is sent for this
+			// frame.
 			if ((data != null) && (data.Content != null))
 			{
 				var overlay = OverlayParser.Parse(data.Content.GetMetadataStream().OriginalData.ToArray());
 				RaiseOverlayEvent(overlay);
 			}
+			else
+				RaiseOverlayEvent(null);
 		}
 
 		private void StartLiveEvent(object sender, PassRequestEventArgs e)
