@@ -9,7 +9,6 @@ using GARVAREN.VM.Messaging.Commands;
 using GARVAREN.VM.MetaData;
 using GARVAREN.VM.SysConf;
 using GARVAREN.VM.Messaging;
-using GARVAREN.VM.Server.Messaging.V2;
 using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
@@ -137,7 +136,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                             Array.Copy(data, dataOfLatestUpdateCall, data.Length);
                             stream.StreamDataList.Add(new AnalyticsEventStreamData(dataOfLatestUpdateCall, DateTime.Now));
 
-                            if (SysConf.SysConf.MAE) // for MIP SDK
+                            if (SysConf.MAE) // for MIP SDK
                                 SendMAEMessage(stream);
                             else // for MAD Service
                                 SendMADMessage(stream);
@@ -168,7 +167,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                                 stream.StreamDataList.Add(new AnalyticsEventStreamData(dataOfLatestUpdateCall, latestUpdateCallTime));
                             }
 
-                            if (SysConf.SysConf.MAE) // for MIP SDK
+                            if (SysConf.MAE) // for MIP SDK
                                 SendMAEMessage(stream);
                             else // for MAD Service
                                 SendMADMessage(stream);
@@ -374,43 +373,43 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     {
                         switch (displayObject.ElementId)
                         {
-                            case ElementID.Rectangle:
+                            case ElementID.Display_Rectangle:
                                 {
                                     Rectangle rect = (Rectangle)displayObject.DisplayObjData;
                                     // Only shapes whose SemanticID is in the displayed set are
                                     // attached. The string converters apply the same filter
                                     // themselves and return null for anything else, and null
                                     // appends nothing.
-                                    if (SysConf.SysConf.MAE && rect != null && IsDisplayedSemanticID(rect.Info.SemanticID))    // for MIP SDK
+                                    if (SysConf.MAE && rect != null && IsDisplayedSemanticID(rect.Info.SemanticID))    // for MIP SDK
                                         analyticsObjList.Add(ConvertVMRectangle(rect, general));
-                                    if(!SysConf.SysConf.MAE) // for MAD Service
+                                    if(!SysConf.MAE) // for MAD Service
                                         resultStr += ConvertVMRectangleStr(rect, general);
                                 }
                                 break;
-                            case ElementID.Line:
+                            case ElementID.Display_Line:
                                 {
                                     Line line = (Line)displayObject.DisplayObjData;
-                                    if (SysConf.SysConf.MAE && line != null && IsDisplayedSemanticID(line.Info.SemanticID))    // for MIP SDK
+                                    if (SysConf.MAE && line != null && IsDisplayedSemanticID(line.Info.SemanticID))    // for MIP SDK
                                         analyticsObjList.Add(ConvertVMLine(line, general));
-                                    if (!SysConf.SysConf.MAE) // for MAD Service
+                                    if (!SysConf.MAE) // for MAD Service
                                         resultStr += ConvertVMLineStr(line, general);
                                 }
                                 break;
-                            case ElementID.Polyline:
+                            case ElementID.Display_Polyline:
                                 {
                                     Polyline polyline = (Polyline)displayObject.DisplayObjData;
-                                    if (SysConf.SysConf.MAE && polyline != null && IsDisplayedSemanticID(polyline.Info.SemanticID))    // for MIP SDK
+                                    if (SysConf.MAE && polyline != null && IsDisplayedSemanticID(polyline.Info.SemanticID))    // for MIP SDK
                                         analyticsObjList.Add(ConvertVMPolyline(polyline, general));
-                                    if (!SysConf.SysConf.MAE) // for MAD Service
+                                    if (!SysConf.MAE) // for MAD Service
                                         resultStr += ConvertVMPolylineStr(polyline, general);
                                 }
                                 break;
-                            case ElementID.Polygon:
+                            case ElementID.Display_Polygon:
                                 {
                                     Polygon polygon = (Polygon)displayObject.DisplayObjData;
-                                    if (SysConf.SysConf.MAE && polygon != null && IsDisplayedSemanticID(polygon.Info.SemanticID))    // for MIP SDK
+                                    if (SysConf.MAE && polygon != null && IsDisplayedSemanticID(polygon.Info.SemanticID))    // for MIP SDK
                                         analyticsObjList.Add(ConvertVMPolygon(polygon, general));
-                                    if (!SysConf.SysConf.MAE) // for MAD Service
+                                    if (!SysConf.MAE) // for MAD Service
                                         resultStr += ConvertVMPolygonStr(polygon, general);
                                 }
                                 break;
@@ -450,7 +449,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 return;
             }
 
-            if (SysConf.SysConf.MAE)    // for MIP SDK
+            if (SysConf.MAE)    // for MIP SDK
                 SendAlertTechnicMessage(camConfig.Videodevice.VideoDeviceIP);
             else   // for MAD Service
                 SendAlertTechnicMessageMAD(camConfig.Videodevice.VideoDeviceIP);
@@ -1077,15 +1076,8 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         {
             switch(semanticID)
             {
-                case (SemanticID.DetectedEntity):
-                case (SemanticID.DetectedShortLivedChangeInBackground):
-                case (SemanticID.DetectedEntityInMotion):
-                case (SemanticID.DetectedFire):
-                case (SemanticID.DetectedSmoke):
-                case (SemanticID.DynamicDetection):
-                case (SemanticID.ThreeDDetectedEntity):
-                case (SemanticID.PreAlert_Fire):
-                case (SemanticID.PreAlert_Smoke):
+                case (SemanticID.AlertObj_Current):
+                case (SemanticID.PreAlertObj_Current):
                     return true;
             }
 

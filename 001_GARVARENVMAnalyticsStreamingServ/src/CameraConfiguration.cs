@@ -1,3 +1,4 @@
+using Camera = AnalyticsStreamingServer.Camera;
 using GARVAREN.VM.SysConf;
 using System;
 using System.Collections;
@@ -53,9 +54,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 switch (functionModul)
                 {
-                    case CameraFunctionModule.GARVARENIntrusionDetection:
-                    case CameraFunctionModule.GARVARENIndoorDetection:
-                    case CameraFunctionModule.GARVARENLoitering:
+                    case CameraFunctionModule.OutdoorObjectDetection:
+                    case CameraFunctionModule.IndoorObjectDetection:
+                    case CameraFunctionModule.LoiteringDetection:
                         // Any of these analytics in the camera indicate that the camera is licensed
                         return true;
                 }
@@ -210,7 +211,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                             cameraConfig.Cam3Dcalib = false;
 
                             // CHeck if 2D or 3D calibration
-                            if (camera.Camera3DCalibrationType == Camera3DCalibrationType.Calibrated3D)
+                            if (camera.Camera3DCalibrationType == Camera3DCalibrationType.Individual3DCalibrated)
                             {
                                 cameraConfig.Cam3Dcalib = true;
                             }
@@ -221,7 +222,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                             cameraConfig.LinkedSystemType = camera.CameraLinkedSystemType;
                             // A camera linked inside the system must name its partner. A zero UID
                             // is only logged; the camera is still added.
-                            if (camera.CameraObjectLinkType == ObjectLinkType.LinkToOtherCamera && camera.CameraLinkedSystemType == LinkedSystemType.InSystem && camera.CameraLinkedCameraUID == 0)
+                            if (camera.CameraObjectLinkType == ObjectLinkType.Linked3D && camera.CameraLinkedSystemType == LinkedSystemType.HSystemType && camera.CameraLinkedCameraUID == 0)
                             {
                                 PrtServer.WriteErr("\n");
                                 PrtServer.WriteErr("Camera CameraUID: {0} CameraLinkedCameraUID should not be 0", camera.CameraUID);
@@ -361,11 +362,11 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 CameraConfig config = new CameraConfig(scamera, videoDevice);
                 string ip = GetMatchingClientIP(IPAddress.Parse(camera.CameraIP));
                 config.StreamingIPPort.iPAddress = ip;
-                config.StreamingIPPort.port = camera.UseHTTPS ? camera.HttpsPort : camera.HttpPort;
-                config.UseHTTPS = camera.UseHTTPS;
+                config.StreamingIPPort.port = camera.UseHttps ? camera.HttpsPort : camera.HttpPort;
+                config.UseHTTPS = camera.UseHttps;
                 config.MetadataOnRequest = camera.MetadataOnRequest;
-                config.Modul = camera.Module;
-                config.VAModulePlatform = camera.VAModulePlatform;
+                config.Modul = (Module)camera.Module;
+                config.VAModulePlatform = (CameraVAModulePlatform)camera.VAModulePlatform;
                 m_CameraConfigList.Add(config);
             }
         }
@@ -464,17 +465,17 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             switch (modul)
             {
                 case "ipsintrusion":
-                    return CameraFunctionModule.GARVARENIntrusionDetection;
+                    return CameraFunctionModule.OutdoorObjectDetection;
                 case "ipsindoor":
-                    return CameraFunctionModule.GARVARENIndoorDetection;
+                    return CameraFunctionModule.IndoorObjectDetection;
                 case "ipssabotage":
-                    return CameraFunctionModule.GARVARENSabotageDetection;
+                    return CameraFunctionModule.SabotageProtection;
                 case "ipsmotion":
-                    return CameraFunctionModule.GARVARENMotionDetection;
+                    return CameraFunctionModule.ActivityDetection;
                 case "ipsloitering":
-                    return CameraFunctionModule.GARVARENLoitering;
+                    return CameraFunctionModule.LoiteringDetection;
                 default:
-                    return CameraFunctionModule.NotValid;
+                    return CameraFunctionModule.InvalidFunctionModule;
             }
         }
     }

@@ -1,6 +1,6 @@
+using AES = ServiceManager.AES;
 using GARVAREN.VM.MetaData;
 using GARVAREN.VM.MetaData.Stream;
-using GARVAREN.VM.MetaData.Stream.Common;
 using GARVAREN.VM.SysConf;
 using System;
 using System.IO;
@@ -192,7 +192,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
         var x = new Exception(string.Format("Camera Receiving failed - Receiver {0}\r\n {1}", url, infoMsg));
 
-        EventError?.Invoke(this, MetaDataReceiverError.Error_HardwareError, x);
+        EventError?.Invoke(this, MetaDataReceiverError.ReceiverThreadExceptionDetected, x);
       }
       finally
       {
@@ -233,7 +233,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
       if (stopped) return;
       // Waits at most 100 ms so a timer tick never blocks behind Start or Stop. A skipped tick is
       // retried 10 s later.
-      if (!Monitor.TryEnter(objectLock, 100)) return;
+      if (!System.Threading.Monitor.TryEnter(objectLock, 100)) return;
       try
       {
         // Checked again under the lock because Stop may have run between the first check and
@@ -245,7 +245,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
       }
       finally
       {
-        Monitor.Exit(objectLock);
+        System.Threading.Monitor.Exit(objectLock);
       }
     }
 
@@ -265,7 +265,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
       ipsframe.WriteBuffer(dataRead, 0, len, dtRead, out bytesWritten, out framesCount, out ex);
       if (ex != null)
       {
-        EventError?.Invoke(this, MetaDataReceiverError.Error_InvalidFrame, ex);
+        EventError?.Invoke(this, MetaDataReceiverError.InvalidFrameReceived, ex);
       }
       else
         ipsframe_data = ipsframe.ReadCurrentFrame();

@@ -1,4 +1,3 @@
-using GARVAREN.VM.MetaDataStream;
 using GARVAREN.VM.Messaging;
 using GARVAREN.VM.Messaging.Commands;
 using System;
@@ -17,7 +16,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         /// Note: The message source is delivered in msg.Sender and is contestant.
         /// </summary>
         /// <param name="msg">the messages received</param>
-        public static void CommandInterpreterMessage(GARVAREN.VM.Messaging.MsgBase msg)
+        public static void CommandInterpreterMessage(MsgBase msg)
         {
             // A null msg throws here, before the try block, so the exception reaches the caller.
             if (ServiceCmds.printInternalMessages)
@@ -48,7 +47,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                             MIPStreams.DisconnectMediaProvider();
                             // The Milestone event is only closed when triggering goes through the
                             // VMS event and not through an external HTTP request.
-                            if (SettingsReader.SrvSettings.TriggerRemoteVMSType != (int)GARVAREN.VM.CommonEnums.TriggerRemoteVMSType.TRIGGER_EXTERNAL_HTTP_REQ)
+                            if (SettingsReader.SrvSettings.TriggerRemoteVMSType != (int)TriggerRemoteVMSType.TCPNotification)
                                 MilestoneEventManager.CloseMilestoneEvent();
                             SystemErrors.ManagementDisconnected();
                             ManagementConnectionServer.StartReconnectionTimer();
@@ -140,10 +139,10 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 switch (command.ID)
                 {
-                    case Messaging.Commands.XmlCommandID.MA_REPLYSALT:
+                    case XmlCommandID.MA_ReplySalt:
                         RxManagementCommands.ProcessReplySalt(command as MA_ReplySalt);
                         break;
-                    case XmlCommandID.MA_USERACCEPTED:
+                    case XmlCommandID.MA_UserAccepted:
                         PrtServer.WriteInfo("MA_UserAccepted: Username:{0}", SettingsReader.SrvSettings.UserName);
                         // After login is accepted, the order matters: reconnecting stops, the
                         // connection is marked, the configuration is requested, and then the XML
@@ -154,38 +153,38 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         ManagementConnectionServer.StartWatchXMLConfigTimer();
                         ManagementConnectionServer.StartWatchDogTimer();
                         break;
-                    case XmlCommandID.MA_USERREFUSED:
+                    case XmlCommandID.MA_UserRefused:
                         SystemErrors.UserRefused((MA_UserRefused)command);
                         ManagementConnectionServer.ReconnectToServer();
                         break;
-                    case XmlCommandID.MS_SEND_DEVICE_CONFIG:
+                    case XmlCommandID.MA_NewConfiguration:
                         // A new device configuration is applied by restarting the whole service
                         // after the event and the media provider are closed.
                         PrtServer.WriteInfo("MS_NewConfiguration: RestartService");
-                        if (SettingsReader.SrvSettings.TriggerRemoteVMSType != (int)GARVAREN.VM.CommonEnums.TriggerRemoteVMSType.TRIGGER_EXTERNAL_HTTP_REQ)
+                        if (SettingsReader.SrvSettings.TriggerRemoteVMSType != (int)TriggerRemoteVMSType.TCPNotification)
                             MilestoneEventManager.CloseMilestoneEvent();
                         MIPStreams.DisconnectMediaProvider();
                         ServiceCmds.RestartService(0);
                         break;
-                    case XmlCommandID.MA_XML_CONFIGURATION:
+                    case XmlCommandID.MA_XMLConfiguration:
                         RxManagementCommands.XMLConfiguration((MA_XMLConfiguration)command);
                         break;
-                    case XmlCommandID.MA_WATCH_DOG:
+                    case XmlCommandID.MA_WatchDog:
                         RxManagementCommands.WatchDog((MA_WatchDog)command);
                         break;
                     // A ping is accepted with no action.
                     case XmlCommandID.MA_Ping:
                         break;
-                    case XmlCommandID.MA_NEW_TIME:
+                    case XmlCommandID.MA_NewTime:
                         RxManagementCommands.NewTime((MA_NewTime)command);
                         break;
-                    case XmlCommandID.MA_INSERT_ALERT:
+                    case XmlCommandID.MA_InsertAlert:
                         RxManagementCommands.InsertAlert((MA_InsertAlert)command);
                         break;
-                    case XmlCommandID.MA_CLEAR_ALERT:
+                    case XmlCommandID.MA_ClearAlert:
                         RxManagementCommands.ClearAlert((MA_ClearAlert)command);
                         break;
-                    case XmlCommandID.MA_ACTIVITY_STATUS:
+                    case XmlCommandID.MA_ActivityStatus:
                         RxManagementCommands.ActivityStatus((MA_ActivityStatus)command);
                         break;
                     default:

@@ -1,3 +1,5 @@
+using AlertType = GARVAREN.VM.EventLog.AlertType;
+using AES = ServiceManager.AES;
 using System;
 using System.Collections.Specialized;
 using System.Text;
@@ -328,24 +330,24 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                             switch (command)
                             {
                                 case "QuitAlert":
-                                    TxManagementCommand.ButtonAction(ButtonFunctionType.ConfirmAllAlerts_Movement, camId, 0);
+                                    TxManagementCommand.ButtonAction(ButtonFunctionType.CameraQuitAlert, camId, 0);
                                     break;
 
                                 // Machine Vision Add-on
                                 case "ChangeDetection_Active":
-                                    TxManagementCommand.ButtonAction(ButtonFunctionType.ChangeDetection_SetActive, camId, 0);
+                                    TxManagementCommand.ButtonAction(ButtonFunctionType.CameraActive, camId, 0);
                                     break;
                                 case "ChangeDetection_Inactive":
-                                    TxManagementCommand.ButtonAction(ButtonFunctionType.ChangeDetection_SetInactive, camId, 0);
+                                    TxManagementCommand.ButtonAction(ButtonFunctionType.CameraInactive, camId, 0);
                                     break;
                                 case "ChangeDetection_Revision":
-                                    TxManagementCommand.ButtonAction(ButtonFunctionType.ChangeDetection_SetRevision, camId, 0);
+                                    TxManagementCommand.ButtonAction(ButtonFunctionType.CameraRevision, camId, 0);
                                     break;
                                 case "ResetDetection":
-                                    TxManagementCommand.ButtonAction(ButtonFunctionType.ChangeDetection_ResetDetection, camId, 0);
+                                    TxManagementCommand.ButtonAction(ButtonFunctionType.ResetDetection, camId, 0);
                                     break;
                                 case "ActivateTestAlert":
-                                    TxManagementCommand.ButtonAction(ButtonFunctionType.FireDetection_ActivateTestAlert, camId, 0);
+                                    TxManagementCommand.ButtonAction(ButtonFunctionType.ActivateTestAlert, camId, 0);
                                     break;
                                 case "ChangeDetectProg":
                                     int number;
@@ -354,7 +356,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                                     // non-numeric number gives 400.
                                     if (Int32.TryParse(paramList["number"], out number))
                                     {
-                                        ButtonFunctionType funcType = (number == 0) ? ButtonFunctionType.ChangeDetection_SetProgram_1 : ButtonFunctionType.ChangeDetection_SetProgram_Alt;
+                                        ButtonFunctionType funcType = (number == 0) ? ButtonFunctionType.DeactivateProgramCamera : ButtonFunctionType.ActivateProgramCamera;
                                         TxManagementCommand.ButtonAction(funcType, camId, number);
                                     }
                                     else
@@ -863,26 +865,26 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         {
             switch (alertStr)
             {
-                case "QuitAlert_Detection": return (int)AlertType.Movement;
-                case "QuitAlert_TestAlert": return (int)AlertType.TestAlert;
-                case "QuitAlert_VideoFail": return (int)AlertType.VideoFail;
-                case "QuitAlert_VideoAlert": return (int)AlertType.VideoAlert;
-                case "QuitAlert_Technic": return (int)AlertType.Technic;
-                case "QuitAlert_Sabotage": return (int)AlertType.Sabotage;
-                case "QuitAlert_DataFail": return (int)AlertType.DataFail;
-                case "QuitAlert_ControlDisp": return (int)AlertType.ControlDisp;
-                case "QuitAlert_ItemRemoved": return (int)AlertType.ItemRemoved;
-                case "QuitAlert_ItemLeft": return (int)AlertType.ItemLeft;
-                case "QuitAlert_Fire": return (int)AlertType.Fire;
-                case "QuitAlert_Smoke": return (int)AlertType.Smoke;
-                case "QuitAlert_EmergencyLane": return (int)AlertType.EmergencyLane;
-                case "QuitAlert_PreFire": return (int)AlertType.FPDPreFire;
-                case "QuitAlert_PreSmoke": return (int)AlertType.FPDPreSmoke;
-                case "QuitAlert_3DZoneDetection": return (int)AlertType.ZoneDetection_v3;
-                case "QuitAlert_Car": return (int)AlertType.Car;
-                case "QuitAlert_Loitering": return (int)AlertType.Loitering;
-                case "QuitAlert_Reserve4": return (int)AlertType.Reserve4;
-                case "QuitAlert_Reserve5": return (int)AlertType.Reserve5;
+                case "QuitAlert_Detection": return (int)AlertType.AlertTypeDetection;
+                case "QuitAlert_TestAlert": return (int)AlertType.AlertTypeTestAlert;
+                case "QuitAlert_VideoFail": return (int)AlertType.AlertTypeVideoFail;
+                case "QuitAlert_VideoAlert": return (int)AlertType.AlertTypeVideoAlert;
+                case "QuitAlert_Technic": return (int)AlertType.AlertTypeTechnic;
+                case "QuitAlert_Sabotage": return (int)AlertType.AlertTypeSabotage;
+                case "QuitAlert_DataFail": return (int)AlertType.AlertTypeDataFail;
+                case "QuitAlert_ControlDisp": return (int)AlertType.AlertTypeControlDisp;
+                case "QuitAlert_ItemRemoved": return (int)AlertType.AlertTypeItemRemoved;
+                case "QuitAlert_ItemLeft": return (int)AlertType.AlertTypeItemLeft;
+                case "QuitAlert_Fire": return (int)AlertType.AlertTypeFire;
+                case "QuitAlert_Smoke": return (int)AlertType.AlertTypeSmoke;
+                case "QuitAlert_EmergencyLane": return (int)AlertType.AlertEmergencyLane;
+                case "QuitAlert_PreFire": return (int)AlertType.PreAlertTypeFire;
+                case "QuitAlert_PreSmoke": return (int)AlertType.PreAlertTypeSmoke;
+                case "QuitAlert_3DZoneDetection": return (int)AlertType.AlertType3DZoneDetection;
+                case "QuitAlert_Car": return (int)AlertType.AlertTypeCar;
+                case "QuitAlert_Loitering": return (int)AlertType.AlertTypeLoitering;
+                case "QuitAlert_Reserve4": return (int)AlertType.AlertReserve4;
+                case "QuitAlert_Reserve5": return (int)AlertType.AlertReserve5;
                 default: break;
             }
             return 0;

@@ -87,8 +87,8 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     var msf = metadataStream;
 
                     #region ONVIF
-                    if (SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.OnvifMetadata ||
-                        SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.Onvif_And_BinaryMetadata)
+                    if ((MilestoneMetadataType)SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.OnvifMetadata ||
+                        (MilestoneMetadataType)SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.Onvif_And_BinaryMetadata)
                     {
                         using (var metadataPars = new MetaDataReader())
                         {
@@ -120,8 +120,8 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     #endregion
 
                     #region Binary
-                    if (SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.BinaryMetadata ||
-                        SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.Onvif_And_BinaryMetadata)
+                    if ((MilestoneMetadataType)SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.BinaryMetadata ||
+                        (MilestoneMetadataType)SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType == MilestoneMetadataType.Onvif_And_BinaryMetadata)
                     {
                         for (int i = 0; i < filteredData.Length; i++)
                         {
@@ -181,12 +181,12 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     var elementId = displayElement.ID;
                     switch (elementId)
                     {
-                        case ElementID.ELT_ID_RECT:
+                        case ElementID.Display_Rectangle:
                             {
                                 var rectangle = (GARVAREN.VM.MetaData.Rectangle)displayElement.Element;
-                                // Elements with SemanticID.Privacy_2 are left out of the output
+                                // Elements with SemanticID.Hidden are left out of the output
                                 // entirely.
-                                if (rectangle.Info.SemanticID == SemanticID.Privacy_2)
+                                if (rectangle.Info.SemanticID == SemanticID.Hidden)
                                 {
                                     continue;//Masked element since privacy filter is disabled, do not display it
                                 }
@@ -217,10 +217,10 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                                 objectId++;
                                 break;
                             }
-                        case ElementID.ELT_ID_TEXT:
+                        case ElementID.Display_Text:
                             {
                                 var text = (GARVAREN.VM.MetaData.Text)displayElement.Element;
-                                if (text.Info.SemanticID == SemanticID.Privacy_2)
+                                if (text.Info.SemanticID == SemanticID.Hidden)
                                 {
                                     continue;//Masked element since privacy filter is disabled, do not display it
                                 }
@@ -259,10 +259,10 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                                 objectId++;
                                 break;
                             }
-                        case ElementID.ELT_ID_POLYGON:
+                        case ElementID.Display_Polygon:
                             {
                                 var polygon = (VM.MetaData.Polygon)displayElement.Element;
-                                if (polygon.Info.SemanticID == SemanticID.Privacy_2)
+                                if (polygon.Info.SemanticID == SemanticID.Hidden)
                                 {
                                      continue;//Masked element since privacy filter is disabled, do not display it
                                 }

@@ -1,3 +1,4 @@
+using AES = ServiceManager.AES;
 using System;
 using System.Diagnostics;
 using System.Security.Cryptography;
@@ -198,13 +199,13 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     SendMngConnectionMsg(MessageType.ManagementConnected);
                     TxManagementCommand.RequestSalt();
                     break;
-                case XmlConnectionEvent.InternalMessage:
+                case XmlConnectionEvent.DebugMessage:
                     if (ServiceCmds.printRxManagementCommands && ServiceCmds.printInternalMessages)
                     {
                         PrtServer.WriteInfo("Management UID:{0} {1}", e.ConnectionUID, e.Message);
                     }
                     break;
-                case XmlConnectionEvent.ReceivedMessage:
+                case XmlConnectionEvent.MessageReceived:
                     if (ServiceCmds.printRxManagementCommands && ServiceCmds.printInternalMessages)
                     {
                         PrtServer.WriteInfo("Management UID:{0} Message received", e.ConnectionUID);
@@ -296,7 +297,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     msgHandler = handler;
 
                     serverIP = SettingsReader.SrvSettings.ServerIP;
-                    serverPort = SettingsReader.SrvSettings.ServerPort;
+                    serverPort = (ushort)SettingsReader.SrvSettings.ServerPort;
                     userName = SettingsReader.SrvSettings.UserName;
                     // The stored password is encrypted. The plain value is kept in memory for
                     // hashing against each new server salt.

@@ -17,8 +17,8 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         private const int TriggerRemoteVMSTypeIgnored = 22001;
         private const int TriggerRemoteVMSTypeFirst = 22002;
         private const int TriggerRemoteVMSTypeLast = 22007;
-        private readonly string videoFailAlertString = GetAlarmsString((uint)AlertType.Alert_VideoFail);
-        private readonly string alertTechnicString = GetAlarmsString((uint)AlertType.Alert_Technic);
+        private readonly string videoFailAlertString = GetAlarmsString((uint)AlertType.AlertTypeVideoFail);
+        private readonly string alertTechnicString = GetAlarmsString((uint)AlertType.AlertTypeTechnic);
         #endregion
 
         #region VARIABLES
@@ -194,7 +194,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                                 alarmsString.Add(GetAlarmsString(alarmID));
                                 // A data failure alarm suppresses the extra video-fail entry that
                                 // sabotage would add below.
-                                if (alarmID == (uint)AlertType.Alert_DataFail)
+                                if (alarmID == (uint)AlertType.AlertTypeDataFail)
                                 {
                                     isVideoFailError = true;
                                 }
@@ -418,35 +418,35 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     {
                         switch (displayElement.ID)
                         {
-                            case ElementID.Rectangle:
+                            case ElementID.Display_Rectangle:
                                 var rect = (MetaData.Rectangle)displayElement.Element;
                                 displayObject = new DisplayObject(rect.Info.DisplayID, displayElement.ID, rect);
                                 break;
-                            case ElementID.Circle:
+                            case ElementID.Display_Circle:
                                 var cir = (MetaData.Circle)displayElement.Element;
                                 displayObject = new DisplayObject(cir.Info.DisplayID, displayElement.ID, cir);
                                 break;
-                            case ElementID.Ellipse:
+                            case ElementID.Display_Ellipse:
                                 var ell = (MetaData.Ellipse)displayElement.Element;
                                 displayObject = new DisplayObject(ell.Info.DisplayID, displayElement.ID, ell);
                                 break;
 
-                            case ElementID.Line:
+                            case ElementID.Display_Line:
                                 var line = (MetaData.Line)displayElement.Element;
                                 displayObject = new DisplayObject(line.Info.DisplayID, displayElement.ID, line);
                                 break;
 
-                            case ElementID.Polyline:
+                            case ElementID.Display_Polyline:
                                 var pline = (MetaData.Polyline)displayElement.Element;
                                 displayObject = new DisplayObject(pline.Info.DisplayID, displayElement.ID, pline);
                                 break;
 
-                            case ElementID.Polygon:
+                            case ElementID.Display_Polygon:
                                 var poly = (MetaData.Polygon)displayElement.Element;
                                 displayObject = new DisplayObject(poly.Info.DisplayID, displayElement.ID, poly);
                                 break;
 
-                            case ElementID.Text:
+                            case ElementID.Display_Text:
                                 var text = (MetaData.Text)displayElement.Element;
                                 displayObject = new DisplayObject(text.Info.DisplayID, displayElement.ID, text);
                                 break;
@@ -484,47 +484,47 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             switch (type)
             {
                 // Both emergency-lane alerts map to the same text.
-                case AlertType.Alert_BarrierControlEmergencyLane:
+                case AlertType.AlertBarrierControlEmergencyLane:
                     return "Alert_EmergencyLane";
-                case AlertType.Alert_Reserve4:
+                case AlertType.AlertReserve4:
                     return "Alert_Reserve4";
-                case AlertType.Alert_Reserve5:
+                case AlertType.AlertReserve5:
                     return "Alert_Reserve5";
-                case AlertType.Alert_EmergencyLaneReport:
+                case AlertType.AlertEmergencyLane:
                     return "Alert_EmergencyLane";
-                case AlertType.Alert_CarReport:
+                case AlertType.AlertTypeCar:
                     return "Alert_Car";
-                case AlertType.Alert_ControlDisp:
+                case AlertType.AlertTypeControlDisp:
                     return "Alert_ControlDisp";
-                case AlertType.Alert_DataFail:
+                case AlertType.AlertTypeDataFail:
                     return "Alert_DataFail";
-                case AlertType.Alert_Detection:
+                case AlertType.AlertTypeDetection:
                     return "Alert_Detection";
-                case AlertType.Alert_Fire:
+                case AlertType.AlertTypeFire:
                     return "Alert_Fire";
-                case AlertType.Alert_ItemLeft:
+                case AlertType.AlertTypeItemLeft:
                     return "Alert_ItemLeft";
-                case AlertType.Alert_ItemRemoved:
+                case AlertType.AlertTypeItemRemoved:
                     return "Alert_ItemRemoved";
-                case AlertType.Alert_LoitteringSuspectReport:
+                case AlertType.AlertTypeLoitering:
                     return "Alert_Loitering";
-                case AlertType.Alert_Sabotage:
+                case AlertType.AlertTypeSabotage:
                     return "Alert_Sabotage";
-                case AlertType.Alert_Smoke:
+                case AlertType.AlertTypeSmoke:
                     return "Alert_Smoke";
-                case AlertType.Alert_Technic:
+                case AlertType.AlertTypeTechnic:
                     return "Alert_Technic";
-                case AlertType.Alert_TestAlert:
+                case AlertType.AlertTypeTestAlert:
                     return "Alert_TestAlert";
-                case AlertType.Alert_VideoAlert:
+                case AlertType.AlertTypeVideoAlert:
                     return "Alert_VideoAlert";
-                case AlertType.Alert_VideoFail:
+                case AlertType.AlertTypeVideoFail:
                     return "Alert_VideoFail";
-                case AlertType.Alert_SafetyZone:
+                case AlertType.AlertTypeSafetyZone:
                     return "Alert_SafetyZone";
-                case AlertType.PreAlert_Fire:
+                case AlertType.PreAlertTypeFire:
                     return "PreAlert_Fire";
-                case AlertType.PreAlert_Smoke:
+                case AlertType.PreAlertTypeSmoke:
                     return "PreAlert_Smoke";
                 default:
                     return "Not Alert";

@@ -1,3 +1,4 @@
+using AES = ServiceManager.AES;
 using System;
 using System.Net;
 using System.Timers;

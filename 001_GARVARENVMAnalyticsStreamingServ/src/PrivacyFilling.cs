@@ -13,11 +13,11 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
             switch (id)
             {
-                case MetaData.SemanticID.Licenseplate:
-                case MetaData.SemanticID.HumanFace:
-                case MetaData.SemanticID.Human:
-                case MetaData.SemanticID.Sign:
-                case MetaData.SemanticID.Fire:
+                case MetaData.SemanticID.ZonePrivacy:
+                case MetaData.SemanticID.ObscuredFaceObj_Current:
+                case MetaData.SemanticID.ObscuredObject_Current:
+                case MetaData.SemanticID.ZonePrivacy_Irreversible:
+                case MetaData.SemanticID.ObscuredObject_Current_Irreversible:
                     return true;
             }
 

@@ -128,18 +128,18 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
 
                     //set server socket incoming messages handler
-                    SysConf.msghandler = new GARVAREN.VM.MetaData.MessageHandler(OnMessage);
+                    SysConf.msghandler = new MessageHandler(OnMessage);
 
                     if (!SettingsReader.SrvSettings.StandaloneMode)
-                        ManagementConnectionServer.ConnectToMng(new GARVAREN.VM.MetaData.MessageHandler(OnMessage));
+                        ManagementConnectionServer.ConnectToMng(new MessageHandler(OnMessage));
                     else
                     {
                         PrtServer.WriteInfo("Running in Standalone mode: Metadata is only received by camera");
                         // The metadata description file is saved only when some camera
                         // configuration carries an ONVIF id.
-                        bool cameraConfigHasOnvifId = GARVAREN.VM.MetaData.VMDescMetadataConfig.VMDescMetadataInit(CameraConfiguration.CameraConfigList);
+                        bool cameraConfigHasOnvifId = VMDescMetadataConfig.VMDescMetadataInit(CameraConfiguration.CameraConfigList);
                         if (cameraConfigHasOnvifId)
-                            GARVAREN.VM.MetaData.VMDescMetadataConfig.SaveVMDescMetadataXMLConfigFile();
+                            VMDescMetadataConfig.SaveVMDescMetadataXMLConfigFile();
                         // Receivers are started only when a camera list was loaded.
                         if (CameraConfiguration.CameraConfigList != null)
                             SysConf.InitializeReceiverManager();
@@ -410,7 +410,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         }
 
                         // process one message according to message type
-                        Messaging.CommandInterpreter.CommandInterpreterMessage(msg);
+                        CommandInterpreter.CommandInterpreterMessage(msg);
                     }
                 }
                 catch (System.Threading.ThreadAbortException)

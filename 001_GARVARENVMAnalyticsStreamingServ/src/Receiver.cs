@@ -627,7 +627,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     switch (timerMessage)
                     {
                         case TimerMessageCommand.HoldRtpStream:
-                            SendStreamingCommand(StreamingCommand.Hold);
+                            SendStreamingCommand(StreamingCommand.HoldRtpStream);
                             this.StartTimer(this, TimerMessageCommand.HoldRtpStream, 20000);
                             break;
                         case TimerMessageCommand.StartMetaData:

@@ -60,12 +60,12 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             // platform are configured. Otherwise no streaming command or timers are used.
             if (SettingsReader.SrvSettings.StandaloneMode)
             {
-                if (receiver.CameraConfig.Modul == CfgEnums.AnalyticsModule.none)
+                if (receiver.CameraConfig.Modul == Module.none)
                 {
                     PrtServer.WriteErr("Camera {0} has not analyse modul. Receiving cannot be started!", uid);
                     return;
                 }
-                if (receiver.CameraConfig.VAModulePlatform == CfgEnums.VAModulePlatform.none)
+                if (receiver.CameraConfig.VAModulePlatform == CameraVAModulePlatform.None)
                 {
                     PrtServer.WriteErr("Camera {0} has not modul platform. Receiving cannot be started!", uid);
                     return;
@@ -78,7 +78,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 receiver.StartReceiver();
 
                 #region # Start sending metadata #
-                receiver.SendStreamingCommand(CommonEnums.StreamingCommand.StartMetadataStreaming);
+                receiver.SendStreamingCommand(CommonEnums.StreamingCommand.StartMetaData);
                 // StartMetaData runs on a 60 s (60000 ms) period and HoldRtpStream on a 20 s
                 // (20000 ms) period; both are stopped again in StopReceiving and
                 // FreeReceiverLists.
@@ -127,7 +127,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     {
                         if (receiver != null)
                         {
-                            receiver.SendStreamingCommand(CommonEnums.StreamingCommand.ReceiverDisconnect);
+                            receiver.SendStreamingCommand(CommonEnums.StreamingCommand.StopMetaData);
                             receiver.StopTimer(receiver, TimerMessageCommand.HoldRtpStream);
                             receiver.StopTimer(receiver, TimerMessageCommand.StartMetaData);
                             receiver.Dispose();

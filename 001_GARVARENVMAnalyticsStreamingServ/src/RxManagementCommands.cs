@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using System.Text;
 using GARVAREN.VM.Messaging.Commands;
 using GARVAREN.VM.SysConf;
-using GARVARENAnalyticsStreamingServer;
 using VideoOS.Platform.Metadata;
 
 namespace GARVAREN.VM.AnalyticsStreamingServer
@@ -80,16 +79,16 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 {
                     switch (SettingsReader.SrvSettings.TriggerRemoteVMSType)
                     {
-                        case (int)MetadataPropertyType.TriggerXProtect:
+                        case (int)TriggerRemoteVMSType.TCPNotification:
                             SvgStreams.SendTrigger(cmd);
                             break;
 
-                        case (int)MetadataPropertyType.TriggerGenericVMS:
-                        case (int)MetadataPropertyType.TriggerGenericIP:
-                        case (int)MetadataPropertyType.TriggerHTTP:
-                        case (int)MetadataPropertyType.TriggerTCP:
-                        case (int)MetadataPropertyType.TriggerOPostgreSQLProcForTables:
-                        case (int)MetadataPropertyType.TriggerOMySQLProcForTables: 
+                        case (int)TriggerRemoteVMSType.MADNotification:
+                        case (int)TriggerRemoteVMSType.MADNotification_Only_AlertObj:
+                        case (int)TriggerRemoteVMSType.MADNotification_Only_GARVAREN:
+                        case (int)TriggerRemoteVMSType.MAENotification:
+                        case (int)TriggerRemoteVMSType.MAENotification_Only_AlertObj:
+                        case (int)TriggerRemoteVMSType.MAENotification_Only_GARVAREN: 
                             AnalyticsEventStreams.CommandReceived(cmd);
                             break;
                         default:
@@ -121,15 +120,15 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 {
                     switch (SettingsReader.SrvSettings.TriggerRemoteVMSType)
                     {
-                        case (int)MetadataPropertyType.TriggerGenericVMS:
-                        case (int)MetadataPropertyType.TriggerGenericIP:
-                        case (int)MetadataPropertyType.TriggerHTTP:
-                        case (int)MetadataPropertyType.TriggerTCP:
-                        case (int)MetadataPropertyType.TriggerOPostgreSQLProcForTables:
-                        case (int)MetadataPropertyType.TriggerOMySQLProcForTables: 
+                        case (int)TriggerRemoteVMSType.MADNotification:
+                        case (int)TriggerRemoteVMSType.MADNotification_Only_AlertObj:
+                        case (int)TriggerRemoteVMSType.MADNotification_Only_GARVAREN:
+                        case (int)TriggerRemoteVMSType.MAENotification:
+                        case (int)TriggerRemoteVMSType.MAENotification_Only_AlertObj:
+                        case (int)TriggerRemoteVMSType.MAENotification_Only_GARVAREN: 
                             break;
 
-                        case (int)MetadataPropertyType.TriggerXProtect: 
+                        case (int)TriggerRemoteVMSType.TCPNotification: 
                             SvgStreams.SendTrigger(cmd);
                             break;
                         default:
@@ -159,16 +158,16 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 switch (SettingsReader.SrvSettings.TriggerRemoteVMSType)
                 {
-                    case (int)MetadataPropertyType.TriggerXProtect:
+                    case (int)TriggerRemoteVMSType.TCPNotification:
                         SvgStreams.SendTrigger(cmd);
                         break;
 
-                    case (int)MetadataPropertyType.TriggerGenericVMS:
-                    case (int)MetadataPropertyType.TriggerGenericIP:
-                    case (int)MetadataPropertyType.TriggerHTTP:
-                    case (int)MetadataPropertyType.TriggerTCP:
-                    case (int)MetadataPropertyType.TriggerOPostgreSQLProcForTables:
-                    case (int)MetadataPropertyType.TriggerOMySQLProcForTables: 
+                    case (int)TriggerRemoteVMSType.MADNotification:
+                    case (int)TriggerRemoteVMSType.MADNotification_Only_AlertObj:
+                    case (int)TriggerRemoteVMSType.MADNotification_Only_GARVAREN:
+                    case (int)TriggerRemoteVMSType.MAENotification:
+                    case (int)TriggerRemoteVMSType.MAENotification_Only_AlertObj:
+                    case (int)TriggerRemoteVMSType.MAENotification_Only_GARVAREN: 
                         AnalyticsEventStreams.CommandReceived(cmd);
                         break;
                     default:

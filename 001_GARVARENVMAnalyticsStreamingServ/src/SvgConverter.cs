@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GARVAREN.VM.MetaData;
 using GARVAREN.VM.SysConf;
-using GARVAREN.VM.MetaDataStream;
 using System.Net.Sockets;
 using HttpServer;
 using GARVAREN.VM.Messaging.Commands;
@@ -99,40 +98,40 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 {
                     switch (disp.ElementId)
                     {
-                        case ElementID.RECTANGLE:
+                        case ElementID.Display_Rectangle:
                             Rectangle rect = (Rectangle)disp.DisplayObjData;
                             retString += ConvertVMRectangle(rect, penwidth);
                             break;
-                        case ElementID.CIRCLE:
+                        case ElementID.Display_Circle:
                             Circle circle = (Circle)disp.DisplayObjData;
                             retString += ConvertVMCircle(circle, penwidth);
                             break;
-                        case ElementID.ELLIPSE:
+                        case ElementID.Display_Ellipse:
                             Ellipse ellipse = (Ellipse)disp.DisplayObjData;
                             retString += ConvertVMEllipse(ellipse, penwidth);
                             break;
-                        case ElementID.LINE:
+                        case ElementID.Display_Line:
                             Line line = (Line)disp.DisplayObjData;
                             retString += ConvertVMLine(line, penwidth);
                             break;
-                        case ElementID.POLYLINE:
+                        case ElementID.Display_Polyline:
                             Polyline polyline = (Polyline)disp.DisplayObjData;
                             retString += ConvertVMPolyline(polyline, penwidth);
                             break;
-                        case ElementID.POLYGON:
+                        case ElementID.Display_Polygon:
                             Polygon polygon = (Polygon)disp.DisplayObjData;
                             retString += ConvertVMPolygon(polygon, penwidth);
                             break;
                         // Bitmaps and text IDs add nothing to the output. A shape converter
                         // returning null for an ignored semantic ID appends an empty string,
                         // because concatenating null gives "".
-                        case ElementID.BITMAP:
+                        case ElementID.Display_Bitmap:
                             break;
-                        case ElementID.TEXT:
+                        case ElementID.Display_Text:
                             Text text = (Text)disp.DisplayObjData;
                             retString += ConvertVMText(text);
                             break;
-                        case ElementID.TEXT_ID:
+                        case ElementID.Display_TextID:
                             TextID textId = (TextID)disp.DisplayObjData;
                             break;
                         default:
@@ -203,7 +202,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         /// </summary>
         private static string ConvertVMRectangle(Rectangle rect, long penwidth)
         {
-	        if ((rect == null) || (rect.Info.SemanticID == SemanticID.SEM_IGNORE))
+	        if ((rect == null) || (rect.Info.SemanticID == SemanticID.Hidden))
                 return null;
 
 	        string fillColor = String.Format(SVG_RGB, rect.Info.ColorR, rect.Info.ColorG, rect.Info.ColorB);
@@ -218,11 +217,11 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
         private static string ConvertVMCircle(Circle circle, long penwidth)
         {
-	        if ((circle == null) || (circle.Info.SemanticID == SemanticID.SEM_IGNORE))
+	        if ((circle == null) || (circle.Info.SemanticID == SemanticID.Hidden))
                 return null;
 
 	        string fillColor = String.Format(SVG_RGB, circle.Info.ColorR, circle.Info.ColorG, circle.Info.ColorB);
-	        string fill = (circle.Info.Style == StyleType.FILL) ? fillColor : SVG_FILL_NONE;
+	        string fill = (circle.Info.Style == StyleType.Filled) ? fillColor : SVG_FILL_NONE;
 
 	        string objCircle = String.Format(SVG_CIRCLE, circle.Cx, circle.Cy, circle.R, fill, fillColor,
 			        penwidth, circle.Info.SemanticID) +
@@ -233,11 +232,11 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
         private static string ConvertVMEllipse(Ellipse ellipse, long penwidth)
         {
-	        if ((ellipse == null) || (ellipse.Info.SemanticID == SemanticID.SEM_IGNORE))
+	        if ((ellipse == null) || (ellipse.Info.SemanticID == SemanticID.Hidden))
                 return null;
 
 	        string fillColor = String.Format(SVG_RGB, ellipse.Info.ColorR, ellipse.Info.ColorG, ellipse.Info.ColorB);
-	        string fill = (ellipse.Info.Style == StyleType.FILL) ? fillColor : SVG_FILL_NONE;
+	        string fill = (ellipse.Info.Style == StyleType.Filled) ? fillColor : SVG_FILL_NONE;
 
 	        string objEllipse = String.Format(SVG_ELLIPSE, ellipse.Cx, ellipse.Cy, ellipse.Rx, ellipse.Ry, fill, fillColor,
 			        penwidth, ellipse.Info.SemanticID) +
@@ -248,7 +247,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
         private static string ConvertVMLine(Line line, long penwidth)
         {
-	        if ((line == null) || (line.Info.SemanticID == SemanticID.SEM_IGNORE))
+	        if ((line == null) || (line.Info.SemanticID == SemanticID.Hidden))
                 return null;
 
 	        string fillColor = String.Format(SVG_RGB, line.Info.ColorR, line.Info.ColorG, line.Info.ColorB);
@@ -266,7 +265,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         /// </summary>
         private static string ConvertVMPolyline(Polyline polyline, long penwidth)
         {
-	        if ((polyline == null) || (polyline.Info.SemanticID == SemanticID.SEM_IGNORE))
+	        if ((polyline == null) || (polyline.Info.SemanticID == SemanticID.Hidden))
                 return null;
 
 	        string pointString = string.Empty;
@@ -291,7 +290,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
         private static string ConvertVMPolygon(Polygon polygon, long penwidth)
         {
-	        if ((polygon == null) || (polygon.Info.SemanticID == SemanticID.SEM_IGNORE))
+	        if ((polygon == null) || (polygon.Info.SemanticID == SemanticID.Hidden))
                 return null;
 
 	        string pointString = string.Empty;
@@ -322,7 +321,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         private static string ConvertVMText(Text text)
         {
 	        if ((text == null) || String.IsNullOrEmpty(text.TextValue) ||
-                (text.Info.SemanticID == SemanticID.SEM_IGNORE))
+                (text.Info.SemanticID == SemanticID.Hidden))
                 return null;
 
 	        int xPos = 0;
@@ -333,22 +332,22 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             // unchanged. AT_LEFT gets the anchor "end", the same as AT_RIGHT.
             switch (text.Alignment)
             {
-		        case AlignmentType.AT_LEFT:
+		        case AlignmentType.Default:
 			        xPos = text.X1;
 			        yPos = text.Y1 + SVG_TEXT_HIGHT;
 			        anchor = "end";
 			        break;
-		        case AlignmentType.AT_RIGHT:
+		        case AlignmentType.Right:
 			        xPos = text.X1;
 			        yPos = text.Y1;
 			        anchor = "end";
 			        break;
-		        case AlignmentType.AT_CENTER:
+		        case AlignmentType.Center:
 			        xPos = text.X1;
 			        yPos = text.Y1 + (SVG_TEXT_HIGHT / 2);
 			        anchor = "middle";
 			        break;
-		        case AlignmentType.AT_BOTTOM:
+		        case AlignmentType.LeftBottom:
 			        xPos = text.X1;
 			        yPos = text.Y1;
 			        anchor = "begin";

@@ -1,3 +1,5 @@
+using ServiceSettings = AnalyticsStreamingServer.ServiceSettings;
+using AES = ServiceManager.AES;
 using System;
 using System.IO;
 using System.Linq;
@@ -31,14 +33,19 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         /// codes set in UpdateServiceSettings. So the TCP code 22001, the MAE codes 22005 to 22007
         /// and any other stored value all enable Milestone event initialization.
         /// </summary>
-        public static bool MAE =>
-            SettingsReader.SrvSettings.TriggerRemoteVMSType switch
+        public static bool MAE
+        {
+            get
             {
-                22002 => false,
-                22003 => false,
-                22004 => false,
-                _ => true
-            };
+                switch (SettingsReader.SrvSettings.TriggerRemoteVMSType)
+                {
+                    case 22002: return false;
+                    case 22003: return false;
+                    case 22004: return false;
+                    default: return true;
+                }
+            }
+        }
         /// <summary>
         /// Serializes IvisConfig again only to log any exception. sError is cleared but never
         /// filled, and a failure does not reject the configuration.
@@ -343,9 +350,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                             case "Onvif_And_BinaryMetadata": type = MilestoneMetadataType.Onvif_And_BinaryMetadata; break;
                         }
                         if ((type > 0) &&
-                            (SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType != type))
+                            ((MilestoneMetadataType)SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType != type))
                         {
-                            SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType = type;
+                            SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataType = (global::AnalyticsStreamingServer.MilestoneMetadataType)type;
                             sReason = "new MilestoneMetadata MilestoneMetadataType: " + s.ServiceParameterValue;
                             bUpdate = true;
                         }

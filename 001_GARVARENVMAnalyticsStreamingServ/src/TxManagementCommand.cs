@@ -70,10 +70,10 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         }
         public static void ButtonAction(ButtonFunctionType buttonFunctionType, int cameraUID, int addData2)
         {
-            AM_ButtonAction msg = new AM_ButtonAction((int)ButtonTriggerType.ButtonTriggerPress, (int)buttonFunctionType, cameraUID, addData2, null, null);
+            AM_ButtonAction msg = new AM_ButtonAction((int)ButtonTriggerType.ButtonDown, (int)buttonFunctionType, cameraUID, addData2, null, null);
             if (ServiceCmds.printTxManagementCommands)
             {
-                PrtServer.WriteInfo("Tx AM_ButtonAction: ButtonTriggerType:{0} ButtonFunctionType:{1} cameraUID:{2} addData2:{3} ", ButtonTriggerType.ButtonTriggerPress, buttonFunctionType, cameraUID, addData2);
+                PrtServer.WriteInfo("Tx AM_ButtonAction: ButtonTriggerType:{0} ButtonFunctionType:{1} cameraUID:{2} addData2:{3} ", ButtonTriggerType.ButtonDown, buttonFunctionType, cameraUID, addData2);
             }
             ManagementConnectionServer.ManagementSendCommand(msg);
         }

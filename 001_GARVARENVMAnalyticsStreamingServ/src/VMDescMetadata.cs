@@ -1,4 +1,3 @@
-using GARVAREN.VM.MetaDataStream;
 using GARVAREN.VM.SysConf;
 using System;
 using System.Collections.Generic;
@@ -242,9 +241,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 switch (cfm)
                 {
-                    case CameraFunctionModule.MotionAlert:
+                    case CameraFunctionModule.ActivityDetection:
                     case CameraFunctionModule.CJ4NAnalytics:
-                    case CameraFunctionModule.ObjectIntrusion:
+                    case CameraFunctionModule.OutdoorObjectDetection:
                         return true;
                 }
             }

@@ -679,6 +679,7 @@ namespace GARVAREN.VM.Messaging.Commands
 			MA_InsertAlert=1200009,
 			MA_ClearAlert=1200010,
 			MA_ActivityStatus=1200011,
+			MA_Ping=1200012,
 
 			JM_Base=1300000,
 			JM_UserRegistration=1300001,

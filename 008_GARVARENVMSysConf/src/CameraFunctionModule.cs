@@ -35,9 +35,18 @@ namespace GARVAREN.VM.SysConf
         Observer3D = 22,
         PublicTransport = 23,
 
+        ActivityDetectionBasic = 24,
+        BarrierControlModule = 25,
+        BarrierControlEX = 26,
+        DetectionModule = 27,
+        MonitorStrangerModule = 28,
+        FaceRecognitionModule = 29,
+        PersonIdentificationModule = 30,
+        PersonIdentificationEX = 31,
+
         /// <summary>
-        /// 24 is the highest value in use. The next module takes 25.
+        /// 32 is the highest value in use. The next module takes 33.
         /// </summary>
-        ActivityDetectionBasic = 24
+        CJ4NAnalytics = 32
     }
 }

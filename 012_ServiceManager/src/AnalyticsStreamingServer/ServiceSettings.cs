@@ -286,9 +286,9 @@ namespace AnalyticsStreamingServer
             set => TriggerRemoteActivity = value;
         }
 
-        public string TriggerRemoteVMSType = DefaultTriggerRemoteVMSType;
+        public int TriggerRemoteVMSType = int.Parse(DefaultTriggerRemoteVMSType);
         /// <summary>
-        /// VMSTypeConverter presents this code string in the grid.
+        /// VMSTypeConverter presents this code, as a string, in the grid.
         /// </summary>
         [DefaultValue(DefaultTriggerRemoteVMSType)]
         [GlobalizedProperty("SettingsAnalyticsStreamingServerCategory", "SettingsDescriptionAnalyticsStreamingServerTriggerRemoteVMSType", "SettingsNameAnalyticsStreamingServerTriggerRemoteVMSType")]
@@ -296,8 +296,8 @@ namespace AnalyticsStreamingServer
         [XmlIgnore]
         public string triggerRemoteVMSType
         {
-            get => TriggerRemoteVMSType;
-            set => TriggerRemoteVMSType = value;
+            get => TriggerRemoteVMSType.ToString();
+            set => TriggerRemoteVMSType = int.Parse(value);
         }
         
         public float TriggerRemoteMetadataFramePeriod = DefaultTriggerRemoteMetadataFramePeriod;
@@ -616,7 +616,7 @@ namespace AnalyticsStreamingServer
             {
                 // The stored value is encrypted, so it is decrypted before checking it against the
                 // guidelines together with the user name.
-                if (!ServicesSettings.MeetPasswordGuidelines(UserName, AES.DecryptPasswordtring(Password), ServiceManager.Properties.Resources.SettingsNamePassword))
+                if (!ServicesSettings.MeetPasswordGuidelines(UserName, AES.DecryptPasswordString(Password), ServiceManager.Properties.Resources.SettingsNamePassword))
                 {
                     // A password that breaks the guidelines makes the edit invalid. Returning true
                     // keeps it from being treated as a change to save.
@@ -630,7 +630,7 @@ namespace AnalyticsStreamingServer
 
             if (ServicesSettings.password.Contains(ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerHttpUserPassword))
             {
-                if (!ServicesSettings.MeetPasswordGuidelines(HttpUserName, AES.DecryptPasswordtring(HttpUserPassword), ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerHttpUserPassword))
+                if (!ServicesSettings.MeetPasswordGuidelines(HttpUserName, AES.DecryptPasswordString(HttpUserPassword), ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerHttpUserPassword))
                 {
                     valid = false;
                     return true;
@@ -644,7 +644,7 @@ namespace AnalyticsStreamingServer
             {
                 // This password has no user name, so string.Empty is passed for the name part of
                 // the guideline check.
-                if (!ServicesSettings.MeetPasswordGuidelines(string.Empty, AES.DecryptPasswordtring(MilestoneMetadata.MilestoneMetadataPassword), ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerMetadataPassword))
+                if (!ServicesSettings.MeetPasswordGuidelines(string.Empty, AES.DecryptPasswordString(MilestoneMetadata.MilestoneMetadataPassword), ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerMetadataPassword))
                 {
                     valid = false;
                     return true;
@@ -656,7 +656,7 @@ namespace AnalyticsStreamingServer
 
             if (ServicesSettings.password.Contains(ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerMilestoneAnalyticsEventPassword))
             {
-                if (!ServicesSettings.MeetPasswordGuidelines(MilestoneAnalyticsEvent.MilestoneAnalyticsEventUsername, AES.DecryptPasswordtring(MilestoneAnalyticsEvent.MilestoneAnalyticsEventPassword), ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerMilestoneAnalyticsEventPassword))
+                if (!ServicesSettings.MeetPasswordGuidelines(MilestoneAnalyticsEvent.MilestoneAnalyticsEventUsername, AES.DecryptPasswordString(MilestoneAnalyticsEvent.MilestoneAnalyticsEventPassword), ServiceManager.Properties.Resources.SettingsNameAnalyticsStreamingServerMilestoneAnalyticsEventPassword))
                 {
                     valid = false;
                     return true;

@@ -532,25 +532,25 @@ namespace JsonGateway
             {
                 // The HTTP user name is passed so the guideline check can relate the password to
                 // it. The certificate checks below pass string.Empty instead.
-                if (!ServicesSettings.MeetPasswordGuidelines(WebserverConfiguration.HttpServerUser, AES.DecryptPasswordtring(WebserverConfiguration.HttpServerUserPassword), ServiceManager.Properties.Resources.SettingsNameJsonGatewayWebServerConfigurationHttpServerUserPassword)) { valid = false; return true; }
+                if (!ServicesSettings.MeetPasswordGuidelines(WebserverConfiguration.HttpServerUser, AES.DecryptPasswordString(WebserverConfiguration.HttpServerUserPassword), ServiceManager.Properties.Resources.SettingsNameJsonGatewayWebServerConfigurationHttpServerUserPassword)) { valid = false; return true; }
                 if (WebserverConfiguration.HttpServerUserPassword != settings.WebserverConfiguration.HttpServerUserPassword) return false;
             }
 
             if (ServicesSettings.password.Contains(ServiceManager.Properties.Resources.SettingsNameJsonGatewayWebServerConfigurationCertificatePassword))
             {
-                if (!ServicesSettings.MeetPasswordGuidelines(string.Empty, AES.DecryptPasswordtring(WebserverConfiguration.SSLCertificate.CertificatePassword), ServiceManager.Properties.Resources.SettingsNameJsonGatewayWebServerConfigurationCertificatePassword)) { valid = false; return true; }
+                if (!ServicesSettings.MeetPasswordGuidelines(string.Empty, AES.DecryptPasswordString(WebserverConfiguration.SSLCertificate.CertificatePassword), ServiceManager.Properties.Resources.SettingsNameJsonGatewayWebServerConfigurationCertificatePassword)) { valid = false; return true; }
                 if (WebserverConfiguration.SSLCertificate.CertificatePassword != settings.WebserverConfiguration.SSLCertificate.CertificatePassword) return false;
             }
 
             if (ServicesSettings.password.Contains(ServiceManager.Properties.Resources.SettingsNameJsonGatewayAppleCertificateCertificatePassword))
             {
-                if (!ServicesSettings.MeetPasswordGuidelines(string.Empty, AES.DecryptPasswordtring(AppleCertificate.CertificatePassword), ServiceManager.Properties.Resources.SettingsNameJsonGatewayAppleCertificateCertificatePassword)) { valid = false; return true; }
+                if (!ServicesSettings.MeetPasswordGuidelines(string.Empty, AES.DecryptPasswordString(AppleCertificate.CertificatePassword), ServiceManager.Properties.Resources.SettingsNameJsonGatewayAppleCertificateCertificatePassword)) { valid = false; return true; }
                 if (AppleCertificate.CertificatePassword != settings.AppleCertificate.CertificatePassword) return false;
             }
 
             if (ServicesSettings.password.Contains(ServiceManager.Properties.Resources.SettingsNameJsonGatewayMasterLoginPassword))
             {
-                if (!ServicesSettings.MeetPasswordGuidelines(MasterLogin.Username, AES.DecryptPasswordtring(MasterLogin.Password), ServiceManager.Properties.Resources.SettingsNameJsonGatewayMasterLoginPassword)) { valid = false; return true; }
+                if (!ServicesSettings.MeetPasswordGuidelines(MasterLogin.Username, AES.DecryptPasswordString(MasterLogin.Password), ServiceManager.Properties.Resources.SettingsNameJsonGatewayMasterLoginPassword)) { valid = false; return true; }
                 if (MasterLogin.Password != settings.MasterLogin.Password) return false;
             }
 

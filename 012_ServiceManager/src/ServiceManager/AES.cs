@@ -10,7 +10,7 @@ namespace ServiceManager
     /// <summary>
     /// This class encrypts and decrypts a string using 256-bit AES encryption.
     /// </summary>
-    class AES
+    public class AES
     {
         //#############################################################################
 
@@ -190,7 +190,7 @@ namespace ServiceManager
             return EncryptString(plainText, algo);
         }
 
-        public static string DecryptPasswordtring(string encString)
+        public static string DecryptPasswordString(string encString)
         {
             AESAlgo algo = new AESAlgo();
             return DecryptString(encString, algo);
@@ -351,6 +351,71 @@ namespace ServiceManager
                 return string.Empty;
             }
         }
+        /// <summary>
+        /// Reverses EncrypMgmCommunicatPassword, the form passwords take in the configuration the
+        /// management server sends: checks the hmac, derives the aes key from the first salt,
+        /// decrypts and drops the nonce.
+        /// </summary>
+        public static string DecryptIvisString(string encString)
+        {
+            if (string.IsNullOrEmpty(encString))
+                return encString;
+            byte[] iKeyMaterial = null;
+            try
+            {
+                if (!encString.StartsWith(encryptionTypeStr))
+                    throw new CryptographicException("unknown encryption type");
+                byte[] msg = Convert.FromBase64String(encString.Substring(encryptionTypeStr.Length));
+                int cipherOffset = 2 * encryption_indicator_salt_size + blockSize;
+                int cipherLength = msg.Length - cipherOffset - tag_size;
+                if (cipherLength <= 0)
+                    throw new CryptographicException("message too short");
+
+                byte[] salt = new byte[encryption_indicator_salt_size];
+                iKeyMaterial = new AESAlgo().Key;
+
+                // check the hmac over salts, iv, encrypted data and encryption type
+                Buffer.BlockCopy(msg, encryption_indicator_salt_size, salt, 0, salt.Length);
+                byte[] data = HKDF_SHA256(salt, iKeyMaterial, encryptionTypeBytes);
+                using (HMACSHA256 hmacsha256 = new HMACSHA256(data))
+                {
+                    byte[] hashed = new byte[cipherOffset + cipherLength + encryptionTypeBytes.Length];
+                    Buffer.BlockCopy(msg, 0, hashed, 0, cipherOffset + cipherLength);
+                    Buffer.BlockCopy(encryptionTypeBytes, 0, hashed, cipherOffset + cipherLength, encryptionTypeBytes.Length);
+                    byte[] hash = hmacsha256.ComputeHash(hashed);
+                    for (int i = 0; i < tag_size; i++)
+                        if (hash[i] != msg[cipherOffset + cipherLength + i])
+                            throw new CryptographicException("hmac mismatch");
+                }
+
+                Buffer.BlockCopy(msg, 0, salt, 0, salt.Length);
+                byte[] key = HKDF_SHA256(salt, iKeyMaterial, encryptionTypeBytes);
+                DestroyArray(ref iKeyMaterial);
+                byte[] iv = new byte[blockSize];
+                Buffer.BlockCopy(msg, 2 * encryption_indicator_salt_size, iv, 0, iv.Length);
+
+                using (AesManaged aes = CreateChiper())
+                using (ICryptoTransform dec = aes.CreateDecryptor(key, iv))
+                {
+                    byte[] plain = dec.TransformFinalBlock(msg, cipherOffset, cipherLength);
+                    // the first 16 bytes are the nonce
+                    return Encoding.UTF8.GetString(plain, 16, plain.Length - 16);
+                }
+            }
+            catch (Exception exc)
+            {
+                DestroyArray(ref iKeyMaterial);
+                MessageBox.Show(
+                    string.Format("AES.DecryptIvisString: '{0}'\r\nException: {1}", encString, exc.Message),
+                    Application.ProductName,
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error,
+                    MessageBoxDefaultButton.Button1
+                );
+                return string.Empty;
+            }
+        }
+
         private static AesManaged CreateChiper()
         {
             return new AesManaged { Mode = CipherMode.CBC, Padding = PaddingMode.PKCS7 /*128 bits*/, BlockSize = blockSize * 8 };

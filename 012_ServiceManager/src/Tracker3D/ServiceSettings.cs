@@ -454,7 +454,7 @@ namespace Tracker3D {
                 // The guidelines are checked against the decrypted password together with the user
                 // name. Password must therefore already hold the encrypted form here, which is
                 // what the password setter writes.
-                if (!ServicesSettings.MeetPasswordGuidelines(this.UserName, AES.DecryptPasswordtring(this.Password), Resources.SettingsNamePassword)) {
+                if (!ServicesSettings.MeetPasswordGuidelines(this.UserName, AES.DecryptPasswordString(this.Password), Resources.SettingsNamePassword)) {
                     valid = false;
                     return true;
                 }

@@ -548,7 +548,7 @@ namespace Transcoder
             if (ServicesSettings.password.Contains(Resources.SettingsNamePassword))
             {
                 // The guidelines check runs on the decrypted password together with the user name.
-                valid = ServicesSettings.MeetPasswordGuidelines(this.UserName, AES.DecryptPasswordtring(this.Password), Resources.SettingsNamePassword);
+                valid = ServicesSettings.MeetPasswordGuidelines(this.UserName, AES.DecryptPasswordString(this.Password), Resources.SettingsNamePassword);
 
                 // A password that fails the guidelines returns true with valid false, so no field
                 // after this one is compared.

@@ -9,5 +9,6 @@ namespace VideoOS.Platform.Data
         public DateTime StartTime { get; set; }
         public DateTime EndTime { get; set; }
         public Vendor Vendor { get; set; }
+        public AnalyticsObjectList ObjectList { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace VideoOS.Platform.Metadata
     public class MetadataStream
     {
         public List<byte> OriginalData { get; } = new List<byte>();
+        public List<VideoAnalytics> VideoAnalyticsItems { get; } = new List<VideoAnalytics>();
     }
 }

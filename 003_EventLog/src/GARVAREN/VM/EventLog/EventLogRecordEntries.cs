@@ -667,6 +667,7 @@ namespace GARVAREN.VM.EventLog
 		AlertLprBlackList = 28, //alert blacklist
 		AlertLprWhiteList = 29, //alert whitelist
 		AlertLprOtherList = 30, //alert other list
+		AlertBarrierControlEmergencyLane = 31, //alert barrier control emergency lane
 	} //end of LogAlertType
 
 	public enum InfoType

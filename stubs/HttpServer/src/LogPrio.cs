@@ -1,0 +1,13 @@
+// Stand-in for the HttpServer web server library (not available here): log priorities of HttpServer.WriteLog.
+namespace HttpServer
+{
+    public enum LogPrio
+    {
+        Trace,
+        Debug,
+        Info,
+        Warning,
+        Error,
+        Fatal
+    }
+}
