@@ -31,10 +31,11 @@ namespace HttpServer
             {
                 if (_listener != null)
                     throw new InvalidOperationException("Server is already started.");
-                _listener = new TcpListener(address, port);
-                _listener.Start();
+                TcpListener listener = new TcpListener(address, port);
+                listener.Start();
+                _listener = listener;
                 _acceptThread = new Thread(AcceptLoop) { IsBackground = true, Name = "HttpServer " + port };
-                _acceptThread.Start(_listener);
+                _acceptThread.Start(listener);
             }
             WriteLog(this, LogPrio.Info, string.Format("Listening on {0}:{1}", address, port));
         }
