@@ -320,7 +320,7 @@ namespace ServiceManager
                 {
                     pushed = false;
                     previouslyPushed = false;
-                    hover = ClientRectangle.Contains(PointToClient(Cursor.Position));
+                    hover = this.Enabled && ClientRectangle.Contains(PointToClient(Cursor.Position));
                     this.ForeColor = this.Enabled ? cNormalText : cDisText;
                     this.Invalidate();
 
