@@ -143,13 +143,10 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         // new data.
         ipsframe = new IpsstreamFrame(655360);
 
-        // Fires before the camera has answered, so listeners may see it even when GetResponse then
-        // fails.
-        FireConnectionEstablished();
-
         using (HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse())
         using (Stream stream = httpResponse.GetResponseStream())
         {
+          FireConnectionEstablished();
           while (true)
           {
             byte[] dataRead = new byte[maxSizeDataRead];

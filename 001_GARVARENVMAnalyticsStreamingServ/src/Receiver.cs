@@ -564,6 +564,11 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         this.m_MetaDataReceiver.Dispose();
                     }
 
+                    if (this.m_CameraMetaDataReceiver != null)
+                    {
+                        this.m_CameraMetaDataReceiver.Dispose();
+                    }
+
                     if (this.m_MetaDataReader != null)
                     {
                         this.m_MetaDataReader.Dispose();

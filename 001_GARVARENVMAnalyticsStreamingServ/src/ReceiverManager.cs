@@ -128,6 +128,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         if (receiver != null)
                         {
                             receiver.SendStreamingCommand(CommonEnums.StreamingCommand.StopMetaData);
+                            receiver.StopReceiver();
                             receiver.StopTimer(receiver, TimerMessageCommand.HoldRtpStream);
                             receiver.StopTimer(receiver, TimerMessageCommand.StartMetaData);
                             receiver.Dispose();

@@ -329,13 +329,13 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 	        string anchor = string.Empty;
             // The y offset moves the text down by the font height for AT_LEFT and the default
             // case, and by half of it for AT_CENTER. For AT_RIGHT and AT_BOTTOM, y1 is used
-            // unchanged. AT_LEFT gets the anchor "end", the same as AT_RIGHT.
+            // unchanged.
             switch (text.Alignment)
             {
 		        case AlignmentType.Default:
 			        xPos = text.X1;
 			        yPos = text.Y1 + SVG_TEXT_HIGHT;
-			        anchor = "end";
+			        anchor = "start";
 			        break;
 		        case AlignmentType.Right:
 			        xPos = text.X1;
@@ -350,12 +350,12 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 		        case AlignmentType.LeftBottom:
 			        xPos = text.X1;
 			        yPos = text.Y1;
-			        anchor = "begin";
+			        anchor = "start";
 			        break;
 		        default: //AlignmentType.AT_TOP:
 			        xPos = text.X1;
 			        yPos = text.Y1 + SVG_TEXT_HIGHT;
-			        anchor = "begin";
+			        anchor = "start";
 			        break;
 	        }
 
