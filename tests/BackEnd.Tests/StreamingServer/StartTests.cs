@@ -37,6 +37,24 @@ namespace BackEnd.Tests.StreamingServer
         }
 
         [Fact]
+        public void Log_RollsOverOnceTheBaseFileIsFull()
+        {
+            using (var host = new ServerHost(s => { s.BaseLogFileMaxSize = 0; s.RollingLogFileMaxSize = 0; }))
+            {
+                host.Start();
+                host.Stop();
+
+                // With no room in either file the base file keeps the first line, the rolling file
+                // the last one and its .bak the one before.
+                string baseFile = Path.Combine(host.LogFolder, "VMAnalyticsStreamingServer.log");
+                string rolling = Path.Combine(host.LogFolder, "VMAnalyticsStreamingServer_rolling.log");
+                Assert.Single(File.ReadAllLines(baseFile));
+                Assert.Contains("Shutdown:False finished", File.ReadAllText(rolling));
+                Assert.True(File.Exists(Path.ChangeExtension(rolling, ".bak")));
+            }
+        }
+
+        [Fact]
         public void NettermLines_ReachServiceCmds_AndClientsGetTheLog()
         {
             using (var host = new ServerHost())
