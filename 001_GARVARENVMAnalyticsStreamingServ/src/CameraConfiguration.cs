@@ -349,7 +349,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 GARVAREN.VM.SysConf.Camera scamera = new GARVAREN.VM.SysConf.Camera();
                 scamera.CameraUID = camera.CameraUID;
                 scamera.CameraMetadataChannel = camera.MetadataChannel;
-                // An unknown module name adds NotValid to the function list rather than failing.
+                // An unknown module name adds InvalidFunctionModule to the function list rather than failing.
                 scamera.CameraFunctionModuleList.Add(GetCameraFunctionModule(camera.Module.ToString()));
 
                 VideoDevice videoDevice = new VideoDevice();
@@ -458,7 +458,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         }
 
         /// <summary>
-        /// Matching is exact and case-sensitive; anything else maps to NotValid.
+        /// Matching is exact and case-sensitive; anything else maps to InvalidFunctionModule.
         /// </summary>
         public static CameraFunctionModule GetCameraFunctionModule(string modul)
         {
