@@ -621,7 +621,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     ID = Guid.NewGuid(),
                     Timestamp = ConvertToMilestoneTime(lastEventTime),
                     Type = type,
-                    Message = message,
+                    Message = GetMessage(type),
                     CustomTag = "GARVAREN Event",
                     Source = new EventSource()
                     {

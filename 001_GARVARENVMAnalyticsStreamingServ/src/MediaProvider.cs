@@ -270,6 +270,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
             // Start Channel Connection Timer only Metadata On Request = false
             mipStreamItem.ChannelConnectionTimer = new System.Timers.Timer(channelReconTime);
+            mipStreamItem.ChannelConnectionTimer.AutoReset = false;
             // The lambda captures this stream, so the handler rebuilds exactly the channel whose
             // session closed.
             mipStreamItem.ChannelConnectionTimer.Elapsed += (sender, e) => ChannelConnectionTimer_Elapsed(sender, e, mipStreamItem);
