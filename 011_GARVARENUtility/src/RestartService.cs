@@ -82,7 +82,7 @@ namespace GARVAREN.Utility
 
                 // Wait service to Exit
 
-                if (!serviceProcess.WaitForExit(ident.WaitTimeout * 1000))
+                if (!WaitForExit(serviceProcess, ident.WaitTimeout * 1000))
                 {
                     // Kill process
 
@@ -274,13 +274,31 @@ namespace GARVAREN.Utility
         {
             process.Kill();
 
-            if (!process.WaitForExit(waitTimeout * 1000))
+            if (!WaitForExit(process, waitTimeout * 1000))
             {
                 // Propagates to Main's catch, which logs and returns -1.
                 throw new Exception("Terminate service fail");
             }
 
             PrintMsg("Service terminated.");
+        }
+
+        // Mono's Process.WaitForExit returns at once for a process that this one did not start;
+        // HasExited follows such a process too, so the wait polls it.
+        private static bool WaitForExit(Process process, int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+
+            while (!process.HasExited)
+            {
+                if (watch.ElapsedMilliseconds >= milliseconds)
+                {
+                    return false;
+                }
+                Thread.Sleep(100);
+            }
+
+            return true;
         }
 
     }
