@@ -1,0 +1,156 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Microsoft.Win32;
+using Xunit;
+using ListBoxItem = ServiceManager.ListBoxItem;
+using Resources = ServiceManager.Properties.Resources;
+using VMButton = ServiceManager.VMButton;
+
+namespace BackEnd.Tests.ServiceManagerForm
+{
+    /// <summary>
+    /// The manager as a user meets it: the main form runs as Program.Main("/open") runs it, on its
+    /// own thread, and the test works its list, buttons and settings dialog. A device server instance with a
+    /// unique name is registered for it (ImagePath a sleep, Parameters\SettingsFile a file in a
+    /// temp folder) and removed at the end.
+    /// </summary>
+    [Collection("Machine")]
+    public class ServiceManagerFormTests : IDisposable
+    {
+        const string ServicesKey = @"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\";
+
+        readonly string folder = Path.Combine(Path.GetTempPath(), "svcmgr-" + Guid.NewGuid().ToString("N"));
+        readonly string serviceName = "VMDeviceServer-" + Guid.NewGuid().ToString("N");
+        readonly string settingsFile;
+        readonly Thread ui;
+        readonly Form form;
+
+        public ServiceManagerFormTests()
+        {
+            Directory.CreateDirectory(folder);
+            settingsFile = Path.Combine(folder, "DeviceServerSettings.xml");
+            using (var writer = new StreamWriter(settingsFile))
+                new XmlSerializer(typeof(DeviceServer.Settings)).Serialize(writer, new DeviceServer.Settings());
+            Registry.SetValue(ServicesKey + serviceName, "ImagePath", "/bin/sleep 60");
+            Registry.SetValue(ServicesKey + serviceName + @"\Parameters", "SettingsFile", settingsFile);
+
+            // As Program.Main runs it for "/open" (Main itself can run once per process: its named
+            // mutex stays with the thread that ran it).
+            ui = new Thread(() => Application.Run(new global::ServiceManager.ServiecesManagerForm(false, true))) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            form = WaitFor(() => Application.OpenForms.OfType<global::ServiceManager.ServiecesManagerForm>().FirstOrDefault(f => f.IsHandleCreated && f.Visible));
+        }
+
+        public void Dispose()
+        {
+            if (form != null)
+                form.BeginInvoke((Action)(() => Button(form, "Exit").PerformClick()));
+            ui.Join(10000);
+            using (var service = new ServiceController(serviceName))
+                if (service.Status == ServiceControllerStatus.Running)
+                    service.Stop();
+            Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + serviceName, false);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ListsTheServiceAndStartsAndStopsIt()
+        {
+            Assert.Equal("ServiceManager", Ui(() => form.Text));
+            Assert.Equal(serviceName + " - Stopped", Ui(() => SelectService()));
+
+            Ui(() => Button(form, "Start").PerformClick());
+            Assert.Equal(ServiceControllerStatus.Running, new ServiceController(serviceName).Status);
+            Assert.Equal(serviceName + " - Running", Ui(() => (string)((ListBoxItem)List().SelectedItem).Display));
+            Assert.False(Ui(() => Button(form, "Start").Enabled));
+
+            Ui(() => Button(form, "Stop").PerformClick());
+            Assert.Equal(ServiceControllerStatus.Stopped, new ServiceController(serviceName).Status);
+            Assert.Equal(serviceName + " - Stopped", Ui(() => (string)((ListBoxItem)List().SelectedItem).Display));
+        }
+
+        [Fact]
+        public void SettingsRefuseAnInvalidAddressAndSaveAValidEdit()
+        {
+            Ui(() => SelectService());
+            string saved = File.ReadAllText(settingsFile);
+
+            // The dialog is modal: it is opened by a posted click, and worked while it runs.
+            form.BeginInvoke((Action)(() => Button(form, "Settings").PerformClick()));
+            Form dialog = WaitFor(() => OpenForm(f => f.Text == serviceName));
+            PropertyGrid grid = Ui(() => dialog.Controls.OfType<TabControl>().Single().TabPages[0].Controls.OfType<PropertyGrid>().Single());
+            string[] labels = Ui(() => AllItems(Root(grid.SelectedGridItem)).Select(item => item.Label).ToArray());
+            Assert.Contains(Resources.SettingsNameBindAddressManagement, labels);
+
+            SetValue(grid, "bindAddressManagement", "300.1.2.3");
+            dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
+            Form message = WaitFor(() => OpenForm(f => f.Text == Resources.SettingsNameBindAddressManagement));
+            Ui(() => message.Close());
+            WaitFor(() => OpenForm(f => f == message) == null ? message : null);
+            Assert.True(Ui(() => dialog.Visible));
+            Assert.Equal(saved, File.ReadAllText(settingsFile));
+
+            SetValue(grid, "bindAddressManagement", "localhost");
+            dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
+            WaitFor(() => OpenForm(f => f == dialog) == null ? dialog : null);
+            Ui(() => 0); // the click that opened the dialog has ended: the file is saved
+            using (var reader = new StreamReader(settingsFile))
+                Assert.Equal("localhost", ((DeviceServer.Settings)new XmlSerializer(typeof(DeviceServer.Settings)).Deserialize(reader)).Security.BindAddressManagement);
+        }
+
+        /// <summary>A shown window of the program, read on its thread.</summary>
+        Form OpenForm(Func<Form, bool> match) => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f)));
+
+        ListBox List() => form.Controls.OfType<ListBox>().Single();
+
+        /// <summary>Selects the test's service in the list, as soon as the list shows it.</summary>
+        string SelectService()
+        {
+            ListBox list = List();
+            ListBoxItem item = list.Items.Cast<ListBoxItem>().Single(i => (string)i.Hidden1 == serviceName);
+            list.SelectedItem = item;
+            return (string)item.Display;
+        }
+
+        static VMButton Button(Control parent, string text) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<VMButton>().Single(b => b.Text == text);
+
+        /// <summary>Sets a row's value as the grid does when the user types it.</summary>
+        void SetValue(PropertyGrid grid, string property, string value) => Ui(() =>
+        {
+            TypeDescriptor.GetProperties(grid.SelectedObject)[property].SetValue(grid.SelectedObject, value);
+            grid.Refresh();
+            return 0;
+        });
+
+        static GridItem Root(GridItem item) => item.Parent == null ? item : Root(item.Parent);
+
+        static System.Collections.Generic.IEnumerable<GridItem> AllItems(GridItem item) =>
+            new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(AllItems));
+
+        T Ui<T>(Func<T> read) => (T)form.Invoke(read);
+
+        void Ui(Action act) => form.Invoke(act);
+
+        static T WaitFor<T>(Func<T> find) where T : class
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                T found = find();
+                if (found != null)
+                    return found;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("not shown in time");
+        }
+    }
+}
