@@ -42,6 +42,7 @@ namespace CameraStream
 
         public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
         public int FramesSent { get { return framesSent; } }
+        public int OpenConnections { get { lock (clients) return clients.Count; } }
         public TextWriter Log = Console.Out;
 
         public void Start()
