@@ -304,8 +304,10 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
             try
             {
-                // Quoted so a folder path that contains spaces still works as a single argument.
-                string exeFile = string.Format("\"{0}\\RestartService.exe\"", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
+                // Passed unquoted: the file name is its own argument, so a folder path with spaces
+                // needs no quotes (Mono takes quotes as part of the name). Joined with the system's
+                // separator, so the helper's own folder, where it finds its assemblies, is right.
+                string exeFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "RestartService.exe");
                 string exeParm = string.Format("-Name:{0} -TO:{1} -PID:{2} -MN:{3}",AnalyticsStreamingServerConstants.svcName,
                 AnalyticsStreamingServerConstants.restartServiceTimeout, pid, mn);
                 PrtServer.WriteInfo("Restart Service: Call Helper Programmm:{0} {1}", exeFile,exeParm);
