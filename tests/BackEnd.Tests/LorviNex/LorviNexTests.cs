@@ -16,7 +16,9 @@ using Bitmap = System.Drawing.Bitmap;
 
 namespace BackEnd.Tests.LorviNex
 {
-    [Collection("LorviNex")]
+    // The host stand-in is process-wide, and the streaming server's tests start and stop its SDK
+    // environment (EnvironmentManager.Instance), so these run with them, one at a time.
+    [Collection("Machine")]
     public class LorviNexTests
     {
         private const int MadOverlay = 84600;
