@@ -128,9 +128,10 @@ namespace BackEnd.Tests.Standalone
         {
             foreach (var camera in cameras) camera.Stop();
             Host.Dispose();
-            // Stopping the server leaves standalone receivers running; free them so the next
-            // test starts clean.
+            // Stopping the server leaves standalone receivers and buffered event streams; free
+            // them so the next test starts clean.
             ReceiverManager.FreeReceiverLists();
+            AnalyticsEventStreams.FreeMadDataStreamList();
             try { Directory.Delete(sceneFolder, true); } catch (IOException) { }
         }
     }
