@@ -115,19 +115,22 @@ namespace BackEnd.Tests.Triggers
                 WaitFor(() => host.LogText.Contains("Login whit user name 'vmsuser' succeeded"));
                 EnvironmentManager environment = EnvironmentManager.Instance;
                 int earlier = environment.SentMessages.Count;
-                Func<AnalyticsEvent> sent = () =>
-                {
-                    return environment.SentMessages.ToArray().Skip(earlier).Where(m => m.MessageId == "Server.NewEventCommand")
-                        .Select(m => m.Data as AnalyticsEvent).FirstOrDefault(e => e != null && e.EventHeader.Type == "Alert_Detection");
-                };
-                SendAlertUntil(management, "alert 1900023 1", () => sent() != null);
+                Func<string, AnalyticsEvent> sent = type => environment.SentMessages.ToArray().Skip(earlier)
+                    .Where(m => m.MessageId == "Server.NewEventCommand")
+                    .Select(m => m.Data as AnalyticsEvent).FirstOrDefault(e => e != null && e.EventHeader.Type == type);
+                SendAlertUntil(management, "alert 1900023 1", () => sent("Alert_Detection") != null);
 
-                AnalyticsEvent ev = sent();
+                AnalyticsEvent ev = sent("Alert_Detection");
                 Assert.Equal("GARVAREN-Analytics-Alarm", ev.EventHeader.Message);
                 Assert.Equal("127.0.0.1", ev.EventHeader.Source.Name);
                 BoundingBox box = ev.ObjectList.Cast<AnalyticsObject>().Single().BoundingBox;
                 Assert.Equal(new[] { 0.167, 0.078, 0.278, 0.109 }, new[] { box.Top, box.Left, box.Bottom, box.Right });
                 AssertFramesOfCamera(ev.Vendor.CustomData);
+
+                // The camera's metadata connection drops: a technical alert with its own message.
+                management.DeviceServer.Dispose();
+                WaitFor(() => sent("Alert_Technic") != null);
+                Assert.Equal("GARVAREN-Analytics-Sabotage", sent("Alert_Technic").EventHeader.Message);
             }
         }
 
