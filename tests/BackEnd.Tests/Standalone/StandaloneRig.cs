@@ -46,7 +46,7 @@ namespace BackEnd.Tests.Standalone
             Host = new ServerHost(settings =>
             {
                 settings.HttpUserName = HttpUser;
-                settings.HttpUserPassword = ServiceManager.AES.EncryptPasswordString(HttpPassword);
+                settings.HttpUserPassword = global::ServiceManager.AES.EncryptPasswordString(HttpPassword);
                 settings.HttpStreamingBasePort = streamingBasePort;
                 for (int i = 0; i < cameras.Count; i++)
                 {
@@ -56,7 +56,7 @@ namespace BackEnd.Tests.Standalone
                         CameraIP = "127.0.0.1",
                         HttpPort = cameras[i].Port,
                         Username = CameraUser,
-                        Password = ServiceManager.AES.EncryptPasswordString(CameraPassword),
+                        Password = global::ServiceManager.AES.EncryptPasswordString(CameraPassword),
                         Module = global::AnalyticsStreamingServer.Module.ipsintrusion,
                         VAModulePlatform = i % 2 == 0 ? global::AnalyticsStreamingServer.CameraVAModulePlatform.Axis_ACAP : global::AnalyticsStreamingServer.CameraVAModulePlatform.Hik_HEOP,
                     });

@@ -78,7 +78,7 @@ namespace BackEnd.Tests.Standalone
             // Camera 1 is set up with a password the camera does not take: it must never count as
             // connected.
             using (var rig = new StandaloneRig(new[] { Head + "rect DetectionZone 1 FF00FF00 1 2 3 4\n", Head },
-                settings => settings.CameraMetadataReceiver.CameraList[1].Password = ServiceManager.AES.EncryptPasswordString("not-it")))
+                settings => settings.CameraMetadataReceiver.CameraList[1].Password = global::ServiceManager.AES.EncryptPasswordString("not-it")))
             {
                 rig.WaitForFrame(0, "<rect x=\"1\"");
                 Assert.StartsWith("HTTP/1.1 401 Unauthorized", rig.Get(0, "/local/all/svg_current_frame.cgi", StandaloneRig.HttpUser, "wrong"));
