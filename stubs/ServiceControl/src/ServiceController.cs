@@ -122,7 +122,11 @@ namespace System.ServiceProcess
                 {
                     throw new InvalidOperationException(string.Format("Cannot stop {0} service on computer '.'. The service has not been started.", name));
                 }
-                process.Kill();
+                // A stop request: SIGTERM lets the service run its OnStop (mono-service removes its lock file);
+                // one that has not ended after ten seconds is killed.
+                Process.Start("kill", "-TERM " + process.Id).WaitForExit();
+                for (int i = 0; i < 100 && !process.HasExited; i++) Thread.Sleep(100);
+                if (!process.HasExited) process.Kill();
                 key.DeleteValue(ProcessIdValue, false);
                 key.DeleteValue(ProcessStartValue, false);
             }
