@@ -242,7 +242,7 @@ namespace BackEnd.Tests.ServiceManager
                 Assert.True(addressValid, address);
             }
 
-            Assert.False(PaswordError.CheckPassword("admin", "Admin#2024x").IsValid() && PaswordError.CheckPassword("Admin#2024x", "Admin#2024x").IsValid());
+            Assert.False(PaswordError.CheckPassword("Admin#2024x", "Admin#2024x").IsValid());
             Assert.False(PaswordError.CheckPassword("admin", "Secret2024").IsValid());
             Assert.False(PaswordError.CheckPassword("admin", "Se#1").IsValid());
             Assert.True(new PaswordError().IsValid());
