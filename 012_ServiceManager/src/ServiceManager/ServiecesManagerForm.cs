@@ -392,13 +392,21 @@ namespace ServiceManager
                 foreach (ValueListItem item in settings)
                 {
                     PropertyGrid grid = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = item.Hidden2 };
-                    grid.PropertyValueChanged += (s, e) =>
+                    // The label of a password row is recorded when the row is set. The grid's
+                    // PropertyValueChanged would tell on .NET, but Mono's grid raises it only when
+                    // the row reads back what was set, which a masked password row never does; the
+                    // row's own ValueChanged comes on both.
+                    foreach (PropertyDescriptor row in TypeDescriptor.GetProperties(item.Hidden2))
                     {
-                        PasswordPropertyTextAttribute passwordRow = e.ChangedItem.PropertyDescriptor == null ? null :
-                            e.ChangedItem.PropertyDescriptor.Attributes[typeof(PasswordPropertyTextAttribute)] as PasswordPropertyTextAttribute;
-                        if (passwordRow != null && passwordRow.Password)
-                            ServicesSettings.password += e.ChangedItem.Label + "\n";
-                    };
+                        PasswordPropertyTextAttribute passwordRow = row.Attributes[typeof(PasswordPropertyTextAttribute)] as PasswordPropertyTextAttribute;
+                        if (passwordRow == null || !passwordRow.Password)
+                            continue;
+                        string label = row.DisplayName;
+                        PropertyDescriptor plainRow = TypeDescriptor.GetProperties(item.Hidden2, true)[row.Name];
+                        EventHandler rowSet = (s, e) => ServicesSettings.password += label + "\n";
+                        plainRow.AddValueChanged(item.Hidden2, rowSet);
+                        dialog.FormClosed += (s, e) => plainRow.RemoveValueChanged(item.Hidden2, rowSet);
+                    }
                     TabPage page = new TabPage(item.Display);
                     page.Controls.Add(grid);
                     tabs.TabPages.Add(page);

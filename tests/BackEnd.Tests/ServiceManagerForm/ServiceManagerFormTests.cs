@@ -101,13 +101,25 @@ namespace BackEnd.Tests.ServiceManagerForm
             SetValue(grid, "bindAddressManagement", "localhost");
             dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
             WaitFor(() => OpenForm(f => f == dialog) == null ? dialog : null);
-            Ui(() => 0); // the click that opened the dialog has ended: the file is saved
-            using (var reader = new StreamReader(settingsFile))
-                Assert.Equal("localhost", ((DeviceServer.Settings)new XmlSerializer(typeof(DeviceServer.Settings)).Deserialize(reader)).Security.BindAddressManagement);
+            // saved once the dialog has closed
+            WaitFor(() => Saved()?.Security.BindAddressManagement == "localhost" ? settingsFile : null);
         }
 
         /// <summary>A shown window of the program, read on its thread.</summary>
         Form OpenForm(Func<Form, bool> match) => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f)));
+
+        DeviceServer.Settings Saved()
+        {
+            try
+            {
+                using (var reader = new StreamReader(settingsFile))
+                    return (DeviceServer.Settings)new XmlSerializer(typeof(DeviceServer.Settings)).Deserialize(reader);
+            }
+            catch (Exception)
+            {
+                return null; // still being written
+            }
+        }
 
         ListBox List() => form.Controls.OfType<ListBox>().Single();
 
@@ -140,7 +152,7 @@ namespace BackEnd.Tests.ServiceManagerForm
 
         void Ui(Action act) => form.Invoke(act);
 
-        static T WaitFor<T>(Func<T> find) where T : class
+        static T WaitFor<T>(Func<T> find, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0) where T : class
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(20))
@@ -150,7 +162,7 @@ namespace BackEnd.Tests.ServiceManagerForm
                     return found;
                 Thread.Sleep(100);
             }
-            throw new TimeoutException("not shown in time");
+            throw new TimeoutException("not shown in time (line " + line + ")");
         }
     }
 }
