@@ -65,7 +65,7 @@ namespace BackEnd.Tests.ServiceManagerForm
         public void ListsTheServiceAndStartsAndStopsIt()
         {
             Assert.Equal("ServiceManager", Ui(() => form.Text));
-            Assert.Equal(serviceName + " - Stopped", Ui(() => SelectService()));
+            Assert.Equal(serviceName + " - Stopped", SelectService(serviceName));
 
             Ui(() => Button(form, "Start").PerformClick());
             Assert.Equal(ServiceControllerStatus.Running, new ServiceController(serviceName).Status);
@@ -80,21 +80,15 @@ namespace BackEnd.Tests.ServiceManagerForm
         [Fact]
         public void SettingsRefuseAnInvalidAddressAndSaveAValidEdit()
         {
-            Ui(() => SelectService());
             string saved = File.ReadAllText(settingsFile);
-
-            // The dialog is modal: it is opened by a posted click, and worked while it runs.
-            form.BeginInvoke((Action)(() => Button(form, "Settings").PerformClick()));
-            Form dialog = WaitFor(() => OpenForm(f => f.Text == serviceName));
+            Form dialog = OpenSettings(serviceName);
             PropertyGrid grid = Ui(() => dialog.Controls.OfType<TabControl>().Single().TabPages[0].Controls.OfType<PropertyGrid>().Single());
             string[] labels = Ui(() => AllItems(Root(grid.SelectedGridItem)).Select(item => item.Label).ToArray());
             Assert.Contains(Resources.SettingsNameBindAddressManagement, labels);
 
             SetValue(grid, "bindAddressManagement", "300.1.2.3");
             dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
-            Form message = WaitFor(() => OpenForm(f => f.Text == Resources.SettingsNameBindAddressManagement));
-            Ui(() => message.Close());
-            WaitFor(() => OpenForm(f => f == message) == null ? message : null);
+            CloseMessage(Resources.SettingsNameBindAddressManagement);
             Assert.True(Ui(() => dialog.Visible));
             Assert.Equal(saved, File.ReadAllText(settingsFile));
 
@@ -103,6 +97,63 @@ namespace BackEnd.Tests.ServiceManagerForm
             WaitFor(() => OpenForm(f => f == dialog) == null ? dialog : null);
             // saved once the dialog has closed
             WaitFor(() => Saved()?.Security.BindAddressManagement == "localhost" ? settingsFile : null);
+        }
+
+        [Fact]
+        public void SettingsRefuseAPasswordAgainstTheGuidelines()
+        {
+            // A known service whose settings check the password rows edited in the dialog.
+            string gateway = global::ServiceManager.KnowServices.jsonGatewayService;
+            string gatewayKey = ServicesKey + gateway;
+            object oldImagePath = Registry.GetValue(gatewayKey, "ImagePath", null);
+            object oldSettingsFile = Registry.GetValue(gatewayKey + @"\Parameters", "SettingsFile", null);
+            string gatewayFile = Path.Combine(folder, "JsonGatewaySettings.xml");
+            using (var writer = new StreamWriter(gatewayFile))
+                new XmlSerializer(typeof(JsonGateway.ServiceSettings)).Serialize(writer, new JsonGateway.ServiceSettings { CryptoInfo = global::ServiceManager.ServicesSettings.CryptoInfo.EncType1 });
+            string saved = File.ReadAllText(gatewayFile);
+            Registry.SetValue(gatewayKey, "ImagePath", "/bin/sleep 60");
+            Registry.SetValue(gatewayKey + @"\Parameters", "SettingsFile", gatewayFile);
+            try
+            {
+                Form dialog = OpenSettings(gateway);
+                PropertyGrid grid = Ui(() => dialog.Controls.OfType<TabControl>().Single().TabPages[0].Controls.OfType<PropertyGrid>().Single());
+                SetValue(grid, "httpServerUserPassword", "a");
+                dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
+                CloseMessage(Resources.SettingsNameJsonGatewayWebServerConfigurationHttpServerUserPassword);
+                Assert.True(Ui(() => dialog.Visible));
+                Assert.Equal(saved, File.ReadAllText(gatewayFile));
+                Ui(() => Button(dialog, "Cancel").PerformClick());
+            }
+            finally
+            {
+                if (oldImagePath == null)
+                    Registry.LocalMachine.DeleteSubKeyTree(@"SYSTEM\CurrentControlSet\Services\" + gateway, false);
+                else
+                {
+                    Registry.SetValue(gatewayKey, "ImagePath", oldImagePath);
+                    if (oldSettingsFile != null)
+                        Registry.SetValue(gatewayKey + @"\Parameters", "SettingsFile", oldSettingsFile);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the settings dialog of a service. The dialog is modal: it is opened by a posted
+        /// click, and worked while it runs.
+        /// </summary>
+        Form OpenSettings(string name)
+        {
+            SelectService(name);
+            form.BeginInvoke((Action)(() => Button(form, "Settings").PerformClick()));
+            return WaitFor(() => OpenForm(f => f.Text == name));
+        }
+
+        /// <summary>Waits for the message a settings class shows, and closes it.</summary>
+        void CloseMessage(string caption)
+        {
+            Form message = WaitFor(() => OpenForm(f => f.Text == caption));
+            Ui(() => message.Close());
+            WaitFor(() => OpenForm(f => f == message) == null ? message : null);
         }
 
         /// <summary>A shown window of the program, read on its thread.</summary>
@@ -123,14 +174,14 @@ namespace BackEnd.Tests.ServiceManagerForm
 
         ListBox List() => form.Controls.OfType<ListBox>().Single();
 
-        /// <summary>Selects the test's service in the list, as soon as the list shows it.</summary>
-        string SelectService()
+        /// <summary>Selects a service in the list as soon as the list shows it.</summary>
+        string SelectService(string name) => WaitFor(() => Ui(() =>
         {
-            ListBox list = List();
-            ListBoxItem item = list.Items.Cast<ListBoxItem>().Single(i => (string)i.Hidden1 == serviceName);
-            list.SelectedItem = item;
-            return (string)item.Display;
-        }
+            ListBoxItem item = List().Items.Cast<ListBoxItem>().SingleOrDefault(i => (string)i.Hidden1 == name);
+            if (item != null)
+                List().SelectedItem = item;
+            return (string)item?.Display;
+        }));
 
         static VMButton Button(Control parent, string text) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<VMButton>().Single(b => b.Text == text);
