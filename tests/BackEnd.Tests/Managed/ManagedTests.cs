@@ -129,11 +129,13 @@ namespace BackEnd.Tests.Managed
             }
         }
 
-        private static ManagementStandIn StartManagement(uint cameraUID, string password)
+        internal static ManagementStandIn StartManagement(uint cameraUID, string password, bool alarm = false)
         {
             var input = new StandInInput { Port = ManagementStandIn.FreePort(), UserName = "analytics1", Password = password, FrameInterval = 200 };
             input.Apply(string.Format("camera {0} 1 Cam1 OutdoorObjectDetection", cameraUID));
             input.Apply(string.Format("object {0} 100 120 40 80", cameraUID));
+            if (alarm)
+                input.Apply(string.Format("alarm {0} 1", cameraUID));
             var management = new ManagementStandIn(input);
             management.Start();
             return management;
@@ -143,7 +145,7 @@ namespace BackEnd.Tests.Managed
         /// Managed settings logging in to the stand-in; the SVG server of the camera listens on a
         /// free port (its port is the camera UID's offset from 1900000 above HttpStreamingBasePort).
         /// </summary>
-        private static ServerHost ManagedHost(ManagementStandIn management, string password, uint cameraUID, Action<AnalyticsStreamingServer.ServiceSettings> configure = null)
+        internal static ServerHost ManagedHost(ManagementStandIn management, string password, uint cameraUID, Action<AnalyticsStreamingServer.ServiceSettings> configure = null)
         {
             return new ServerHost(s =>
             {
@@ -187,7 +189,7 @@ namespace BackEnd.Tests.Managed
             return command;
         }
 
-        private static void WaitFor(Func<bool> condition, int milliseconds = 10000)
+        internal static void WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
             DateTime end = DateTime.UtcNow.AddMilliseconds(milliseconds);
             while (!condition() && DateTime.UtcNow < end)

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
+using BackEnd.Tests.Managed;
 using BackEnd.Tests.Standalone;
 using BackEnd.Tests.StreamingServer;
 using CameraStream;
@@ -45,7 +46,7 @@ namespace BackEnd.Tests.Triggers
                 Assert.Equal(0, camera.FramesSent);
 
                 channel.OpenSession();
-                TriggerTests.WaitFor(() => channel.Queued.Count > 0);
+                ManagedTests.WaitFor(() => channel.Queued.Count > 0);
                 MetadataStream first = channel.Queued[0].Item1;
                 Assert.True(first.OriginalData.Count > 0);
                 var zone = first.VideoAnalyticsItems[0].Frames[0].Objects.Single().Appearance.Shape.BoundingBox;
@@ -56,7 +57,7 @@ namespace BackEnd.Tests.Triggers
 
                 int before = camera.FramesSent;
                 channel.OpenSession();
-                TriggerTests.WaitFor(() => camera.FramesSent > before);
+                ManagedTests.WaitFor(() => camera.FramesSent > before);
                 CloseAndWaitUntilTheCameraStops(channel, camera);
             }
         }
@@ -64,7 +65,7 @@ namespace BackEnd.Tests.Triggers
         private static void CloseAndWaitUntilTheCameraStops(MetadataProviderChannel channel, CameraStreamServer camera)
         {
             channel.CloseSession();
-            TriggerTests.WaitFor(() =>
+            ManagedTests.WaitFor(() =>
             {
                 int sent = camera.FramesSent;
                 Thread.Sleep(500);

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using BackEnd.Tests.Managed;
 using BackEnd.Tests.StreamingServer;
 using GARVAREN.VM.MetaData;
 using ManagementServerStandIn;
@@ -39,9 +40,9 @@ namespace BackEnd.Tests.Triggers
                 using (var host = ManagedHost(management, 22001, listener))
                 {
                     host.Start();
-                    WaitFor(() => management.DeviceServer.ConnectionCount > 0);
+                    ManagedTests.WaitFor(() => management.DeviceServer.ConnectionCount > 0);
                     management.Execute("alert 1900021 1");
-                    WaitFor(listener.Pending);
+                    ManagedTests.WaitFor(listener.Pending);
                     using (TcpClient client = listener.AcceptTcpClient())
                     using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
                         Assert.Equal("Motion_Camera_1900021_Trigger", reader.ReadToEnd());
@@ -112,7 +113,7 @@ namespace BackEnd.Tests.Triggers
             using (var host = ManagedHost(management, 22005, null, "vmspass"))
             {
                 host.Start();
-                WaitFor(() => host.LogText.Contains("Login whit user name 'vmsuser' succeeded"));
+                ManagedTests.WaitFor(() => host.LogText.Contains("Login whit user name 'vmsuser' succeeded"));
                 EnvironmentManager environment = EnvironmentManager.Instance;
                 int earlier = environment.SentMessages.Count;
                 Func<string, AnalyticsEvent> sent = type => environment.SentMessages.ToArray().Skip(earlier)
@@ -129,7 +130,7 @@ namespace BackEnd.Tests.Triggers
 
                 // The camera's metadata connection drops: a technical alert with its own message.
                 management.DeviceServer.Dispose();
-                WaitFor(() => sent("Alert_Technic") != null);
+                ManagedTests.WaitFor(() => sent("Alert_Technic") != null);
                 Assert.Equal("GARVAREN-Analytics-Sabotage", sent("Alert_Technic").EventHeader.Message);
             }
         }
@@ -142,7 +143,7 @@ namespace BackEnd.Tests.Triggers
             using (var host = ManagedHost(management, 22005, null, "not-the-password"))
             {
                 host.Start();
-                WaitFor(() => host.LogText.Contains("Milestone Analytics Event: 127.0.0.1 - Invalid credentials"));
+                ManagedTests.WaitFor(() => host.LogText.Contains("Milestone Analytics Event: 127.0.0.1 - Invalid credentials"));
                 Assert.DoesNotContain("succeeded", host.LogText);
             }
         }
@@ -161,24 +162,13 @@ namespace BackEnd.Tests.Triggers
 
         private static ManagementStandIn StartManagement(uint cameraUID)
         {
-            var input = new StandInInput { Port = ManagementStandIn.FreePort(), UserName = "analytics1", Password = "secret", FrameInterval = 200 };
-            input.Apply(string.Format("camera {0} 1 Cam1 OutdoorObjectDetection", cameraUID));
-            input.Apply(string.Format("object {0} 100 120 40 80", cameraUID));
-            input.Apply(string.Format("alarm {0} 1", cameraUID));
-            var management = new ManagementStandIn(input);
-            management.Start();
-            return management;
+            return ManagedTests.StartManagement(cameraUID, "secret", alarm: true);
         }
 
         private static ServerHost ManagedHost(ManagementStandIn management, int vmsType, TcpListener trigger, string vmsPassword = null)
         {
-            return new ServerHost(s =>
+            return ManagedTests.ManagedHost(management, "secret", management.Input.Cameras[0].CameraUID, s =>
             {
-                s.StandaloneMode = false;
-                s.ServerPort = management.Input.Port;
-                s.UserName = "analytics1";
-                s.Password = AES.EncryptPasswordString("secret");
-                s.StreamingBasePort = ServerHost.FreePort();
                 s.DisableSVGServer = true;
                 s.EnableTriggerOnActivityOrAlarm = true;
                 s.TriggerRemoteAlarm = true;
@@ -210,14 +200,6 @@ namespace BackEnd.Tests.Triggers
                 head.Append((char)b);
             }
             return head.ToString();
-        }
-
-        internal static void WaitFor(Func<bool> condition, int milliseconds = 10000)
-        {
-            DateTime end = DateTime.UtcNow.AddMilliseconds(milliseconds);
-            while (!condition() && DateTime.UtcNow < end)
-                Thread.Sleep(50);
-            Assert.True(condition());
         }
     }
 }
