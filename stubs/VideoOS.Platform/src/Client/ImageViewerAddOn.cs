@@ -1,9 +1,8 @@
 // Stand-in for the video management host's SDK (VideoOS.Platform.Client): a plug-in's handle on
-// one image viewer. Nothing is drawn: each overlay set is kept (a copy) in Overlays and
-// announced through OverlayChanged (null when cleared). The host drives the viewer with
-// StartLive, StopLive, ShowRecordedImage and Close.
+// one image viewer. Nothing is drawn: each overlay set is announced (a copy) through
+// OverlayChanged (null when cleared). The host drives the viewer with StartLive, StopLive,
+// ShowRecordedImage and Close.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,9 +10,6 @@ namespace VideoOS.Platform.Client
 {
     public class ImageViewerAddOn
     {
-        private readonly object _lock = new object();
-        private readonly Dictionary<int, Bitmap> _overlays = new Dictionary<int, Bitmap>();
-
         public event EventHandler CloseEvent;
         public event PassRequestEventHandler StartLiveEvent;
         public event PassRequestEventHandler StopLiveEvent;
@@ -29,25 +25,16 @@ namespace VideoOS.Platform.Client
         public void SetOverlay(Bitmap bitmap, int overlayId, bool keepAspectRatio, bool scaleWithImage, bool scaleWithZoom,
             double transparency, DockStyle verticalDock, DockStyle horizontalDock, double verticalOffset, double horizontalOffset)
         {
-            var copy = new Bitmap(bitmap);
-            lock (_lock) _overlays[overlayId] = copy;
             var handler = OverlayChanged;
             if (handler != null)
-                handler(overlayId, copy);
+                handler(overlayId, new Bitmap(bitmap));
         }
 
         public void ClearOverlay(int overlayId)
         {
-            lock (_lock) _overlays.Remove(overlayId);
             var handler = OverlayChanged;
             if (handler != null)
                 handler(overlayId, null);
-        }
-
-        /// <summary>The overlays currently set, by id.</summary>
-        public Dictionary<int, Bitmap> Overlays
-        {
-            get { lock (_lock) return new Dictionary<int, Bitmap>(_overlays); }
         }
 
         public void StartLive()

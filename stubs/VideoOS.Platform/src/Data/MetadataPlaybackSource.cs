@@ -36,7 +36,7 @@ namespace VideoOS.Platform.Data
                         found = recording;
             if (found == null)
                 return null;
-            return new MetadataPlaybackData { DateTime = found.Item2, Content = new MetadataContent(found.Item3) };
+            return new MetadataPlaybackData { Content = new MetadataContent(found.Item3) };
         }
 
         public static void Record(FQID metadataItem, DateTime dateTime, MetadataStream stream)

@@ -8,8 +8,5 @@ namespace VideoOS.Platform.Proxy.Alarm
     {
         public Guid Id { get; set; }
         public Guid CameraId { get; set; }
-        public string SourceName { get; set; }
-        public DateTime Timestamp { get; set; }
-        public string Message { get; set; }
     }
 }

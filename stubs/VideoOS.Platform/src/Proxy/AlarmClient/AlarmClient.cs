@@ -26,10 +26,7 @@ namespace VideoOS.Platform.Proxy.AlarmClient
                 .Select(e => new EventLine
                 {
                     Id = e.EventHeader.ID,
-                    CameraId = e.EventHeader.Source != null && e.EventHeader.Source.FQID != null ? e.EventHeader.Source.FQID.ObjectId : Guid.Empty,
-                    SourceName = e.EventHeader.Source != null ? e.EventHeader.Source.Name : null,
-                    Timestamp = e.EventHeader.Timestamp,
-                    Message = e.EventHeader.Message
+                    CameraId = e.EventHeader.Source != null && e.EventHeader.Source.FQID != null ? e.EventHeader.Source.FQID.ObjectId : Guid.Empty
                 })
                 .ToArray();
         }
