@@ -143,14 +143,10 @@ namespace HttpServer
             string target = parts[1];
             int query = target.IndexOf('?');
             request.UriPath = query < 0 ? target : target.Substring(0, query);
-            request.QueryString = query < 0 ? string.Empty : target.Substring(query + 1);
 
-            string line;
-            while (!string.IsNullOrEmpty(line = ReadLine(stream)))
+            // The header lines are read past; no module uses them.
+            while (!string.IsNullOrEmpty(ReadLine(stream)))
             {
-                int colon = line.IndexOf(':');
-                if (colon > 0)
-                    request.Headers[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
             }
             return request;
         }

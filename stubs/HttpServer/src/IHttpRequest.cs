@@ -1,5 +1,4 @@
 // Stand-in for the HttpServer web server library (not available here): one parsed HTTP request.
-using System.Collections.Specialized;
 using System.Net;
 
 namespace HttpServer
@@ -9,8 +8,6 @@ namespace HttpServer
         string Method { get; }
         /// <summary>Path part of the request line, without the query.</summary>
         string UriPath { get; }
-        string QueryString { get; }
-        NameValueCollection Headers { get; }
         IPEndPoint RemoteEndPoint { get; }
     }
 
@@ -18,8 +15,6 @@ namespace HttpServer
     {
         public string Method { get; set; }
         public string UriPath { get; set; }
-        public string QueryString { get; set; }
-        public NameValueCollection Headers { get; } = new NameValueCollection();
         public IPEndPoint RemoteEndPoint { get; set; }
     }
 }

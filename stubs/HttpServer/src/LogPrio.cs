@@ -4,10 +4,8 @@ namespace HttpServer
     public enum LogPrio
     {
         Trace,
-        Debug,
         Info,
         Warning,
-        Error,
-        Fatal
+        Error
     }
 }
