@@ -32,18 +32,6 @@ namespace System.ServiceProcess
             get { return name; }
         }
 
-        public string DisplayName
-        {
-            get
-            {
-                using (RegistryKey key = OpenServiceKey(false))
-                {
-                    object displayName = key.GetValue("DisplayName");
-                    return displayName != null ? displayName.ToString() : name;
-                }
-            }
-        }
-
         /// <summary>
         /// Read once and kept until Refresh or Close, as the framework's controller does.
         /// </summary>
