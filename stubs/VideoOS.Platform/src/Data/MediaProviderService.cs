@@ -15,7 +15,6 @@ namespace VideoOS.Platform.Data
         public int Port { get; private set; }
         public string Password { get; private set; }
         public HardwareDefinition HardwareDefinition { get; private set; }
-        public bool Closed { get; private set; }
         public List<MetadataProviderChannel> Channels { get; } = new List<MetadataProviderChannel>();
 
         public void Init(int port, string password, HardwareDefinition hardwareDefinition)
@@ -42,7 +41,6 @@ namespace VideoOS.Platform.Data
 
         public void Close()
         {
-            Closed = true;
             if (Current == this)
                 Current = null;
         }

@@ -3,11 +3,9 @@ namespace VideoOS.Platform.Data
 {
     public class MetadataDeviceDefintion
     {
-        public string Kind { get; private set; }
-
         public static MetadataDeviceDefintion CreateBoundingBoxDevice()
         {
-            return new MetadataDeviceDefintion { Kind = "BoundingBox" };
+            return new MetadataDeviceDefintion();
         }
     }
 }
