@@ -23,7 +23,7 @@ using VideoOS.Platform.Metadata;
 
 namespace LorviNexHost
 {
-    internal static class Program
+    public static class Program
     {
         private static string _outputFolder;
         private static string _step = "";
@@ -158,7 +158,7 @@ namespace LorviNexHost
             _madOverlay.WaitOne(TimeSpan.FromSeconds(1));
         }
 
-        private static MetadataStream ToStream(byte[] data)
+        public static MetadataStream ToStream(byte[] data)
         {
             var stream = new MetadataStream();
             stream.OriginalData.AddRange(data);
@@ -208,7 +208,7 @@ namespace LorviNexHost
             });
         }
 
-        private static byte[] Write(DateTime time, List<DisplayElement> elements)
+        public static byte[] Write(DateTime time, List<DisplayElement> elements)
         {
             byte[] data;
             var displays = elements.GroupBy(e => e.FunctionModule).ToDictionary(g => g.Key, g => g.ToList());

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using GARVAREN.VM.MetaData;
@@ -9,9 +8,9 @@ using LorviNex;
 using VideoOS.Platform;
 using VideoOS.Platform.Background;
 using VideoOS.Platform.Client;
-using VideoOS.Platform.Metadata;
 using Xunit;
 using Bitmap = System.Drawing.Bitmap;
+using Example = LorviNexHost.Program;
 
 namespace BackEnd.Tests.LorviNex
 {
@@ -84,18 +83,6 @@ namespace BackEnd.Tests.LorviNex
             }
         }
 
-        public void Forget()
-        {
-            lock (_changes) _changes.Clear();
-        }
-
-        public static MetadataStream ToStream(byte[] data)
-        {
-            var stream = new MetadataStream();
-            stream.OriginalData.AddRange(data);
-            return stream;
-        }
-
         public void Dispose()
         {
             Viewer.Close();
@@ -105,16 +92,13 @@ namespace BackEnd.Tests.LorviNex
     }
 
     /// <summary>
-    /// Metadata frames written with 006's MetaDataWriter, on a 640x480 image.
+    /// Metadata frames written by the example host (006's MetaDataWriter, on a 640x480 image).
     /// </summary>
     internal static class Frames
     {
         public static byte[] Write(DateTime time, params DisplayElement[] elements)
         {
-            byte[] data;
-            var displays = elements.GroupBy(e => e.FunctionModule).ToDictionary(g => g.Key, g => g.ToList());
-            Assert.True(new MetaDataWriter().WriteStream(displays, General(time), Status(), out data));
-            return data;
+            return Example.Write(time, elements.ToList());
         }
 
         public static DisplayElement Box(SemanticID semanticId, Color color, int x, int y, StyleType style = StyleType.Filled)
@@ -133,58 +117,9 @@ namespace BackEnd.Tests.LorviNex
             });
         }
 
-        public static DisplayElement Polygon(SemanticID semanticId, Color color, params int[] xy)
-        {
-            var points = new GARVAREN.VM.MetaData.Point[xy.Length / 2];
-            for (var i = 0; i < points.Length; i++)
-                points[i] = new GARVAREN.VM.MetaData.Point {X = (ushort) xy[2 * i], Y = (ushort) xy[2 * i + 1]};
-            return new DisplayElement(1, ElementID.Display_Polygon, new GARVAREN.VM.MetaData.Polygon {Info = Header(semanticId, color, StyleType.Default), Points = points});
-        }
-
-        public static DisplayElement Text(string text, Color color, int x, int y)
-        {
-            return new DisplayElement(1, ElementID.Display_Text, new GARVAREN.VM.MetaData.Text
-            {
-                Info = Header(SemanticID.Text, color, StyleType.Default), X1 = (ushort) x, X2 = (ushort) (x + 300), Y1 = (ushort) y, Y2 = (ushort) (y + 40), TextValue = text
-            });
-        }
-
         private static DisplayHeader Header(SemanticID semanticId, Color color, StyleType style)
         {
             return new DisplayHeader {SemanticID = semanticId, DisplayID = 1, ColorA = color.A, ColorR = color.R, ColorG = color.G, ColorB = color.B, Style = style};
-        }
-
-        private static byte[] General(DateTime time)
-        {
-            var body = new MemoryStream();
-            var w = new BinaryWriter(body);
-            w.Write((ushort) 640);
-            w.Write((ushort) 480);
-            w.Write((ushort) time.Year);
-            w.Write((byte) time.Month);
-            w.Write((byte) time.Day);
-            w.Write((byte) time.Hour);
-            w.Write((byte) time.Minute);
-            w.Write((ushort) (time.Second * 1000 + time.Millisecond));
-            w.Write(0.0);
-            w.Write(1u);
-            w.Write((ushort) 0);
-            return Element(ElementID.General, body.ToArray());
-        }
-
-        private static byte[] Status()
-        {
-            return Element(ElementID.Status, new byte[] {1, 0, 0, 0, 1, 0, 1, 0, 0, 0, 0, 0, 0});
-        }
-
-        private static byte[] Element(ElementID id, byte[] body)
-        {
-            var element = new MemoryStream();
-            var w = new BinaryWriter(element);
-            w.Write((uint) id);
-            w.Write((uint) (body.Length + 8));
-            w.Write(body);
-            return element.ToArray();
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using VideoOS.Platform.Data;
 using VideoOS.Platform.Live;
 using Xunit;
 using Bitmap = System.Drawing.Bitmap;
+using Example = LorviNexHost.Program;
 
 namespace BackEnd.Tests.LorviNex
 {
@@ -34,7 +35,7 @@ namespace BackEnd.Tests.LorviNex
             using (var host = new LorviNexHost())
             {
                 host.Viewer.StartLive();
-                MetadataLiveSource.SendContent(host.Metadata.FQID, LorviNexHost.ToStream(Frames.Write(Time, Frames.Box(SemanticID.AlertObj_Current, Red, 100, 100))));
+                MetadataLiveSource.SendContent(host.Metadata.FQID, Example.ToStream(Frames.Write(Time, Frames.Box(SemanticID.AlertObj_Current, Red, 100, 100))));
 
                 var overlay = host.Next(LiveOverlay);
                 Assert.Equal(new Size(640, 480), overlay.Size);
@@ -51,7 +52,7 @@ namespace BackEnd.Tests.LorviNex
         {
             using (var host = new LorviNexHost())
             {
-                MetadataPlaybackSource.Record(host.Metadata.FQID, Time, LorviNexHost.ToStream(Frames.Write(Time, Frames.Box(SemanticID.AlertObj_Current, Red, 100, 100))));
+                MetadataPlaybackSource.Record(host.Metadata.FQID, Time, Example.ToStream(Frames.Write(Time, Frames.Box(SemanticID.AlertObj_Current, Red, 100, 100))));
 
                 host.Viewer.ShowRecordedImage(Time.AddMilliseconds(200));
                 Assert.True(Frames.Has(host.Next(PlaybackOverlay), 120, 120, Red));
@@ -93,7 +94,7 @@ namespace BackEnd.Tests.LorviNex
         {
             using (var host = new LorviNexHost())
             {
-                MetadataPlaybackSource.Record(host.Metadata.FQID, Time, LorviNexHost.ToStream(Frames.Write(Time, Frames.Box(SemanticID.AlertObj_Current, Red, 100, 100))));
+                MetadataPlaybackSource.Record(host.Metadata.FQID, Time, Example.ToStream(Frames.Write(Time, Frames.Box(SemanticID.AlertObj_Current, Red, 100, 100))));
                 host.Viewer.ShowRecordedImage(Time.AddSeconds(1));
                 Assert.NotNull(host.Next(PlaybackOverlay));
 
@@ -128,7 +129,7 @@ namespace BackEnd.Tests.LorviNex
             {
                 using (var host = new LorviNexHost(configuration, allowUnveil))
                 {
-                    MetadataPlaybackSource.Record(host.Metadata.FQID, Time, LorviNexHost.ToStream(frame));
+                    MetadataPlaybackSource.Record(host.Metadata.FQID, Time, Example.ToStream(frame));
                     host.Viewer.ShowRecordedImage(Time);
                     return host.Next(PlaybackOverlay);
                 }
