@@ -15,7 +15,7 @@ using System.Threading;
 
 namespace CameraStream
 {
-    public class CameraStreamServer : IDisposable
+    public class CameraStreamServer
     {
         private const string Realm = "CameraStream";
         private static readonly Regex AcapPath = new Regex(@"^/local/([^/]+)/metadata_stream\.cgi$");
@@ -63,11 +63,6 @@ namespace CameraStream
                 foreach (var c in clients) try { c.Close(); } catch { }
                 clients.Clear();
             }
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
 
         private void AcceptLoop()

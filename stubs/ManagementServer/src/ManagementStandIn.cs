@@ -29,10 +29,9 @@ namespace ManagementServerStandIn
         public DeviceServer DeviceServer { get; }
 
         /// <summary>
-        /// Every command received, in order; Received is raised for each.
+        /// Every command received, in order.
         /// </summary>
         public List<XmlCommand> ReceivedCommands { get; } = new List<XmlCommand>();
-        public event Action<XmlCommand> Received;
 
         public ManagementStandIn(StandInInput input)
         {
@@ -150,7 +149,6 @@ namespace ManagementServerStandIn
             }
             lock (ReceivedCommands)
                 ReceivedCommands.Add(command);
-            Received?.Invoke(command);
         }
 
         /// <summary>
