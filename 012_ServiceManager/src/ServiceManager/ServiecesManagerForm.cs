@@ -53,10 +53,6 @@ namespace ServiceManager
             { KnowServices.alarmManagementGatewaySIA, new[] { typeof(AlarmManagementGatewaySIA.ServiceSettings) } },
         };
 
-        /// <summary>
-        /// Passed in by Program for the /user option; nothing in this window depends on it.
-        /// </summary>
-        private readonly bool useUserContext;
         private bool allowShow;
         private bool exiting;
 
@@ -73,28 +69,24 @@ namespace ServiceManager
         private readonly Timer refreshTimer = new Timer();
         private readonly Dictionary<string, ServiceControllerStatus> states = new Dictionary<string, ServiceControllerStatus>();
 
+        /// <summary>
+        /// useUserContext is Program's /user option; nothing in this window depends on it.
+        /// </summary>
         public ServiecesManagerForm(bool useUserContext, bool openFirst)
         {
-            this.useUserContext = useUserContext;
             allowShow = openFirst;
 
             // Program finds a running copy's window by this title.
             Text = Application.ProductName;
             ClientSize = new Size(460, 260);
-            MinimumSize = new Size(400, 220);
-            StartPosition = FormStartPosition.CenterScreen;
 
             serviceList.Location = new Point(12, 12);
             serviceList.Size = new Size(316, 200);
-            serviceList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             serviceList.DisplayMember = "Display";
-            serviceList.IntegralHeight = false;
             serviceList.SelectedIndexChanged += (s, e) => UpdateSelection();
-            serviceList.DoubleClick += (s, e) => EditSettings();
 
             settingsFileText.Location = new Point(12, 224);
             settingsFileText.Size = new Size(316, 24);
-            settingsFileText.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             settingsFileText.ReadOnly = true;
 
             AddButton(startButton, "Start", 12, (s, e) => ControlService(SelectedService, true, false));
@@ -102,7 +94,6 @@ namespace ServiceManager
             AddButton(restartButton, "Restart", 80, (s, e) => ControlService(SelectedService, true, true));
             AddButton(settingsButton, "Settings", 124, (s, e) => EditSettings());
             AddButton(exitButton, "Exit", 224, (s, e) => ExitProgram());
-            exitButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             Controls.Add(serviceList);
             Controls.Add(settingsFileText);
 
@@ -153,7 +144,6 @@ namespace ServiceManager
             button.Text = text;
             button.Location = new Point(340, top);
             button.Size = new Size(108, 26);
-            button.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             button.Click += click;
             Controls.Add(button);
         }
@@ -308,7 +298,6 @@ namespace ServiceManager
         {
             if (serviceName == null)
                 return;
-            Cursor = Cursors.WaitCursor;
             try
             {
                 using (ServiceController service = new ServiceController(serviceName))
@@ -328,10 +317,6 @@ namespace ServiceManager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, serviceName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            }
-            finally
-            {
-                Cursor = Cursors.Default;
             }
             RefreshServices();
         }
@@ -384,9 +369,6 @@ namespace ServiceManager
             {
                 dialog.Text = serviceName;
                 dialog.ClientSize = new Size(560, 520);
-                dialog.StartPosition = FormStartPosition.CenterScreen;
-                dialog.MinimizeBox = false;
-                dialog.ShowInTaskbar = false;
 
                 TabControl tabs = new TabControl { Dock = DockStyle.Fill };
                 foreach (ValueListItem item in settings)
