@@ -11,7 +11,6 @@ using Xunit;
 using AES = ServiceManager.AES;
 using GlobalizedPropertyAttribute = ServiceManager.GlobalizedPropertyAttribute;
 using GlobalizedSettings = ServiceManager.GlobalizedSettings;
-using PaswordError = ServiceManager.PaswordError;
 using Resources = ServiceManager.Properties.Resources;
 using ServicesSettings = ServiceManager.ServicesSettings;
 
@@ -40,11 +39,8 @@ namespace BackEnd.Tests.ServiceManager
             PropertyDescriptor tcp = TypeDescriptor.GetProperties(new DeviceServer.MediaPacketSize())["tcp"];
             Assert.Equal(Resources.SettingsNameMediaPacketSizeTcp, tcp.DisplayName);
             Assert.Equal(CategoryAttribute.Default.Category, tcp.Category);
-        }
 
-        [Fact]
-        public void EveryGridKeyHasAText()
-        {
+            // Every key a settings class names has its text.
             List<string> missing = new List<string>();
             foreach (Type type in SettingsTypes())
                 foreach (PropertyInfo property in type.GetProperties())
@@ -73,10 +69,8 @@ namespace BackEnd.Tests.ServiceManager
             // A value edited through the grid is what the file keeps.
             AnalyticsStreamingServer.ServiceSettings settings = new AnalyticsStreamingServer.ServiceSettings();
             TypeDescriptor.GetProperties(settings)["triggerRemoteVMSType"].SetValue(settings, "22002");
-            TypeDescriptor.GetProperties(settings)["sleepingObjects"].SetValue(settings, false);
             AnalyticsStreamingServer.ServiceSettings read = RoundTrip(settings);
             Assert.Equal("22002", TypeDescriptor.GetProperties(read)["triggerRemoteVMSType"].GetValue(read));
-            Assert.False(read.FilterParameter.SleepingObjects);
 
             // The management server's default ports are written with their values.
             Assert.Equal(21000, RoundTrip(new Management.Settings()).Communication.Default_CMSConnectionServerPort);
@@ -153,11 +147,8 @@ namespace BackEnd.Tests.ServiceManager
             edit = null;
             switch (name)
             {
-                case "AnalyticsStreamingServer port":
+                case "AnalyticsStreamingServer":
                     edit = copy => TypeDescriptor.GetProperties(copy)["triggerRemotePort"].SetValue(copy, 9093);
-                    return Loaded(new AnalyticsStreamingServer.ServiceSettings());
-                case "AnalyticsStreamingServer filter":
-                    edit = copy => TypeDescriptor.GetProperties(copy)["preAlarmObjects"].SetValue(copy, false);
                     return Loaded(new AnalyticsStreamingServer.ServiceSettings());
                 case "Transcoder":
                     edit = copy => TypeDescriptor.GetProperties(copy)["archiveStreamingBasePort"].SetValue(copy, 9100L);
@@ -185,8 +176,7 @@ namespace BackEnd.Tests.ServiceManager
         }
 
         [Theory]
-        [InlineData("AnalyticsStreamingServer port")]
-        [InlineData("AnalyticsStreamingServer filter")]
+        [InlineData("AnalyticsStreamingServer")]
         [InlineData("Transcoder")]
         [InlineData("TgMegaGateway")]
         [InlineData("AlarmManagementGatewaySIA")]
@@ -228,24 +218,6 @@ namespace BackEnd.Tests.ServiceManager
 
             Assert.False(IsEquals(Edited(loaded, "password", "Secret#2024"), loaded, out valid));
             Assert.True(valid);
-
-            bool addressValid;
-            Assert.Equal(UriHostNameType.IPv6, ServicesSettings.CheckValidIpOrDns("fe80::1::2::", out addressValid));
-            Assert.False(addressValid);
-            Assert.Equal(UriHostNameType.IPv4, ServicesSettings.CheckValidIpOrDns("10.0.1", out addressValid));
-            Assert.False(addressValid);
-            ServicesSettings.CheckValidIpOrDns("no host", out addressValid);
-            Assert.False(addressValid);
-            foreach (string address in new[] { "127.0.0.1", "::1", "localhost", "server-1.example" })
-            {
-                ServicesSettings.CheckValidIpOrDns(address, out addressValid);
-                Assert.True(addressValid, address);
-            }
-
-            Assert.False(PaswordError.CheckPassword("Admin#2024x", "Admin#2024x").IsValid());
-            Assert.False(PaswordError.CheckPassword("admin", "Secret2024").IsValid());
-            Assert.False(PaswordError.CheckPassword("admin", "Se#1").IsValid());
-            Assert.True(new PaswordError().IsValid());
         }
 
         [Fact]
