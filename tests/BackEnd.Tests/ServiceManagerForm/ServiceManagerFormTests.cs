@@ -43,10 +43,11 @@ namespace BackEnd.Tests.ServiceManagerForm
 
             // As Program.Main runs it for "/open" (Main itself can run once per process: its named
             // mutex stays with the thread that ran it).
-            ui = new Thread(() => Application.Run(new global::ServiceManager.ServiecesManagerForm(false, true))) { IsBackground = true };
+            Form created = null;
+            ui = new Thread(() => Application.Run(created = new global::ServiceManager.ServiecesManagerForm(false, true))) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            form = WaitFor(() => Application.OpenForms.OfType<global::ServiceManager.ServiecesManagerForm>().FirstOrDefault(f => f.IsHandleCreated && f.Visible));
+            form = WaitFor(() => created != null && created.IsHandleCreated && created.Visible ? created : null);
         }
 
         public void Dispose()
