@@ -346,6 +346,7 @@ namespace ServiceManager
 
             Type[] types = SettingsTypes(serviceName);
             ValueListItem[] settings = new ValueListItem[types.Length];
+            bool[] converted = new bool[types.Length];
             try
             {
                 for (int i = 0; i < types.Length; i++)
@@ -353,6 +354,11 @@ namespace ServiceManager
                     // Diagnostic keeps its targets in a second file beside its settings.
                     string file = i == 0 ? settingsFile : Path.Combine(Path.GetDirectoryName(settingsFile), types[i].Name + ".xml");
                     object loaded = File.Exists(file) ? Load(types[i], file) : Activator.CreateInstance(types[i]);
+                    // A file written unencrypted is converted before the edit (the CryptoInfo.None
+                    // block of IsEquals), so what is typed is encrypted once and checked at OK.
+                    FieldInfo cryptoInfo = types[i].GetField("CryptoInfo");
+                    bool valid;
+                    converted[i] = cryptoInfo != null && (ServicesSettings.CryptoInfo)cryptoInfo.GetValue(loaded) == ServicesSettings.CryptoInfo.None && !IsEquals(loaded, loaded, out valid);
                     settings[i] = new ValueListItem { Display = types[i].Name, Hidden1 = loaded, Hidden2 = ((ICloneable)loaded).Clone(), Hidden3 = file, Hidden4 = false };
                 }
             }
@@ -399,11 +405,11 @@ namespace ServiceManager
                 VMButton cancel = new VMButton { Text = "Cancel", Size = new Size(96, 26) };
                 ok.Click += (s, e) =>
                 {
-                    // Runs even when nothing was edited: it converts a file written unencrypted.
+                    // A converted file is saved even when nothing was edited.
                     for (int i = 0; i < settings.Length; i++)
                     {
                         bool valid;
-                        settings[i].Hidden4 = !IsEquals(settings[i].Hidden2, settings[i].Hidden1, out valid);
+                        settings[i].Hidden4 = !IsEquals(settings[i].Hidden2, settings[i].Hidden1, out valid) || converted[i];
                         if (!valid)
                             return; // the settings class has told the user why; the dialog stays
                     }

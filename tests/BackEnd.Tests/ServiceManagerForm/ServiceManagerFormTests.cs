@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 using Xunit;
+using AES = ServiceManager.AES;
 using ListBoxItem = ServiceManager.ListBoxItem;
 using Resources = ServiceManager.Properties.Resources;
 using VMButton = ServiceManager.VMButton;
@@ -97,20 +98,21 @@ namespace BackEnd.Tests.ServiceManagerForm
             dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
             WaitFor(() => OpenForm(f => f == dialog) == null ? dialog : null);
             // saved once the dialog has closed
-            WaitFor(() => Saved()?.Security.BindAddressManagement == "localhost" ? settingsFile : null);
+            WaitFor(() => Load<DeviceServer.Settings>(settingsFile)?.Security.BindAddressManagement == "localhost" ? settingsFile : null);
         }
 
         [Fact]
-        public void SettingsRefuseAPasswordAgainstTheGuidelines()
+        public void SettingsOfAnUnencryptedFileRefuseAWeakPasswordAndSaveAStrongOneEncrypted()
         {
-            // A known service whose settings check the password rows edited in the dialog.
+            // A known service whose settings check the password rows edited in the dialog; its
+            // file is written unencrypted (CryptoInfo None), as a hand-made file is.
             string gateway = global::ServiceManager.KnowServices.jsonGatewayService;
             string gatewayKey = ServicesKey + gateway;
             object oldImagePath = Registry.GetValue(gatewayKey, "ImagePath", null);
             object oldSettingsFile = Registry.GetValue(gatewayKey + @"\Parameters", "SettingsFile", null);
             string gatewayFile = Path.Combine(folder, "JsonGatewaySettings.xml");
             using (var writer = new StreamWriter(gatewayFile))
-                new XmlSerializer(typeof(JsonGateway.ServiceSettings)).Serialize(writer, new JsonGateway.ServiceSettings { CryptoInfo = global::ServiceManager.ServicesSettings.CryptoInfo.EncType1 });
+                new XmlSerializer(typeof(JsonGateway.ServiceSettings)).Serialize(writer, new JsonGateway.ServiceSettings());
             string saved = File.ReadAllText(gatewayFile);
             Registry.SetValue(gatewayKey, "ImagePath", "/bin/sleep 60");
             Registry.SetValue(gatewayKey + @"\Parameters", "SettingsFile", gatewayFile);
@@ -123,7 +125,13 @@ namespace BackEnd.Tests.ServiceManagerForm
                 CloseMessage(Resources.SettingsNameJsonGatewayWebServerConfigurationHttpServerUserPassword);
                 Assert.True(Ui(() => dialog.Visible));
                 Assert.Equal(saved, File.ReadAllText(gatewayFile));
-                Ui(() => Button(dialog, "Cancel").PerformClick());
+
+                SetValue(grid, "httpServerUserPassword", "Str0ng!Pass#1");
+                dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
+                WaitFor(() => OpenForm(f => f == dialog) == null ? dialog : null);
+                // saved converted once the dialog has closed
+                JsonGateway.ServiceSettings gatewaySaved = WaitFor(() => Load<JsonGateway.ServiceSettings>(gatewayFile) is var g && g?.CryptoInfo == global::ServiceManager.ServicesSettings.CryptoInfo.EncType1 ? g : null);
+                Assert.Equal("Str0ng!Pass#1", AES.DecryptPasswordString(gatewaySaved.WebserverConfiguration.HttpServerUserPassword));
             }
             finally
             {
@@ -160,12 +168,12 @@ namespace BackEnd.Tests.ServiceManagerForm
         /// <summary>A shown window of the program, read on its thread.</summary>
         Form OpenForm(Func<Form, bool> match) => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f)));
 
-        DeviceServer.Settings Saved()
+        static T Load<T>(string file) where T : class
         {
             try
             {
-                using (var reader = new StreamReader(settingsFile))
-                    return (DeviceServer.Settings)new XmlSerializer(typeof(DeviceServer.Settings)).Deserialize(reader);
+                using (var reader = new StreamReader(file))
+                    return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
             }
             catch (Exception)
             {
