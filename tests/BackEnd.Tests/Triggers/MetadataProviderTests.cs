@@ -1,13 +1,11 @@
-using System;
-using System.Linq;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using BackEnd.Tests.Managed;
 using BackEnd.Tests.Standalone;
 using BackEnd.Tests.StreamingServer;
 using CameraStream;
-using GARVAREN.VM.AnalyticsStreamingServer;
-using VideoOS.Platform.Data;
-using VideoOS.Platform.Metadata;
 using Xunit;
 using AES = ServiceManager.AES;
 
@@ -15,8 +13,9 @@ namespace BackEnd.Tests.Triggers
 {
     /// <summary>
     /// The VMS metadata provider from the server's start in standalone mode (StandaloneRig), its
-    /// camera on the camera stand-in set to send metadata on request only: the host opening a
-    /// session on the camera's channel starts the camera's stream, closing it stops the stream.
+    /// camera on the camera stand-in set to send metadata on request only: the host (a client of
+    /// the provider port) opening a session on the camera's channel starts the camera's stream,
+    /// closing it stops the stream.
     /// </summary>
     [Collection("Machine")]
     public class MetadataProviderTests
@@ -38,33 +37,37 @@ namespace BackEnd.Tests.Triggers
             }))
             {
                 CameraStreamServer camera = rig.Camera(0);
-                MetadataProviderChannel channel = MIPStreams.mipStreamList.Single(s => s.CameraUID == 1900001).MetadataProviderChannel;
-                Assert.Equal(1, channel.Channel);
-                Assert.Equal(metadataPort, MediaProviderService.Current.Port);
-                Assert.Equal("mippass", MediaProviderService.Current.Password);
                 Thread.Sleep(300);
                 Assert.Equal(0, camera.FramesSent);
 
-                channel.OpenSession();
-                ManagedTests.WaitFor(() => channel.Queued.Count > 0);
-                MetadataStream first = channel.Queued[0].Item1;
-                Assert.True(first.OriginalData.Count > 0);
-                var zone = first.VideoAnalyticsItems[0].Frames[0].Objects.Single().Appearance.Shape.BoundingBox;
-                Assert.Equal(new[] { -0.96875f, (float)(230 / 240.0), -0.03125f, 0.125f }, new[] { zone.Left, zone.Top, zone.Right, zone.Bottom });
-
-                CloseAndWaitUntilTheCameraStops(channel, camera);
+                // The host opens a session on channel 1: password and channel, a line each.
+                using (TcpClient host = OpenSession(metadataPort))
+                using (var reader = new StreamReader(host.GetStream()))
+                {
+                    string first = reader.ReadLine();
+                    Assert.DoesNotContain(" binary 0 bytes", first);
+                    Assert.Contains(" box -0.96875,0.9583333,-0.03125,0.125", first);
+                }
+                WaitUntilTheCameraStops(camera);
                 Assert.Contains("channel 1 is closed", rig.Host.LogText);
 
                 int before = camera.FramesSent;
-                channel.OpenSession();
-                ManagedTests.WaitFor(() => camera.FramesSent > before);
-                CloseAndWaitUntilTheCameraStops(channel, camera);
+                using (OpenSession(metadataPort))
+                    ManagedTests.WaitFor(() => camera.FramesSent > before);
+                WaitUntilTheCameraStops(camera);
             }
         }
 
-        private static void CloseAndWaitUntilTheCameraStops(MetadataProviderChannel channel, CameraStreamServer camera)
+        private static TcpClient OpenSession(int port)
         {
-            channel.CloseSession();
+            var host = new TcpClient("127.0.0.1", port);
+            byte[] request = Encoding.ASCII.GetBytes("mippass\n1\n");
+            host.GetStream().Write(request, 0, request.Length);
+            return host;
+        }
+
+        private static void WaitUntilTheCameraStops(CameraStreamServer camera)
+        {
             ManagedTests.WaitFor(() =>
             {
                 int sent = camera.FramesSent;

@@ -27,8 +27,6 @@ namespace BackEnd.Tests.Triggers
     [Collection("Machine")]
     public class TriggerTests
     {
-        private static readonly Uri VmsUri = new Uri("http://127.0.0.1");
-
         [Fact]
         public void TcpNotification_AlertSendsTheTriggerLine()
         {
@@ -108,7 +106,8 @@ namespace BackEnd.Tests.Triggers
         [Fact]
         public void MaeNotification_LogsInAndSendsTheEventToTheVms()
         {
-            VideoOS.Platform.SDK.Environment.AddHostUser(VmsUri, "vmsuser", "vmspass");
+            // the VMS stand-in accepts this user
+            Environment.SetEnvironmentVariable("VMS_STANDIN_USER", "vmsuser:vmspass");
             using (var management = StartManagement(1900023))
             using (var host = ManagedHost(management, 22005, null, "vmspass"))
             {
@@ -138,7 +137,7 @@ namespace BackEnd.Tests.Triggers
         [Fact]
         public void MaeNotification_WrongVmsPassword_IsLoggedAsRefused()
         {
-            VideoOS.Platform.SDK.Environment.AddHostUser(VmsUri, "vmsuser", "vmspass");
+            Environment.SetEnvironmentVariable("VMS_STANDIN_USER", "vmsuser:vmspass");
             using (var management = StartManagement(1900024))
             using (var host = ManagedHost(management, 22005, null, "not-the-password"))
             {

@@ -1,8 +1,12 @@
-// Stand-in for the video management host's SDK (VideoOS.Platform.Data): one metadata channel of a provider service. It keeps what is
-// queued while a session is open, in Queued, where an example or a test reads it; OpenSession and
-// CloseSession play the host opening and closing a session on the channel.
+// Stand-in for the video management host's SDK (VideoOS.Platform.Data): one metadata channel of a provider service. A
+// session is open while a client of the service holds it (MediaProviderService); each item queued meanwhile is sent to
+// that client as a line: its time, the size of its binary data and each object with its box (left,top,right,bottom in
+// -1..1) and text.
 using System;
-using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
 using VideoOS.Platform.Metadata;
 
 namespace VideoOS.Platform.Data
@@ -13,6 +17,8 @@ namespace VideoOS.Platform.Data
     {
         private readonly object _lock = new object();
         private MediaProviderSession _session;
+        private TcpClient _client;
+        private StreamWriter _writer;
 
         public MetadataProviderChannel(int channel)
         {
@@ -21,22 +27,42 @@ namespace VideoOS.Platform.Data
 
         public int Channel { get; }
         public bool Disconnected { get; private set; }
-        public List<Tuple<MetadataStream, DateTime>> Queued { get; } = new List<Tuple<MetadataStream, DateTime>>();
 
         public event MediaProviderSessionHandler SessionOpening;
         public event MediaProviderSessionHandler SessionClosed;
 
         /// <summary>
-        /// False when no session is open or the channel is disconnected: nobody takes the data.
+        /// False when no session is open, the channel is disconnected or the client can't be
+        /// written to: nobody takes the data.
         /// </summary>
         public bool QueueMetadata(MetadataStream metadata, DateTime time)
         {
+            var line = new StringBuilder(time.ToString("o", CultureInfo.InvariantCulture) + " binary " + metadata.OriginalData.Count + " bytes");
+            foreach (VideoAnalytics analytics in metadata.VideoAnalyticsItems)
+                foreach (Frame frame in analytics.Frames)
+                    foreach (OnvifObject item in frame.Objects)
+                    {
+                        line.Append("; object " + item.ObjectId);
+                        Rectangle box = item.Appearance?.Shape?.BoundingBox;
+                        if (box != null)
+                            line.AppendFormat(CultureInfo.InvariantCulture, " box {0},{1},{2},{3}", box.Left, box.Top, box.Right, box.Bottom);
+                        if (item.Appearance?.Description != null)
+                            line.Append(" \"" + item.Appearance.Description.Value + "\"");
+                    }
             lock (_lock)
             {
                 if (_session == null || Disconnected)
                     return false;
-                Queued.Add(Tuple.Create(metadata, time));
-                return true;
+                try
+                {
+                    _writer.WriteLine(line);
+                    _writer.Flush();
+                    return true;
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
             }
         }
 
@@ -46,7 +72,11 @@ namespace VideoOS.Platform.Data
             Disconnected = true;
         }
 
-        public void OpenSession()
+        /// <summary>
+        /// Holds a session for a connected client until it closes the connection (or the channel
+        /// is disconnected). A second client while one holds the session is turned away.
+        /// </summary>
+        internal void Serve(TcpClient client, TextReader reader)
         {
             MediaProviderSession session;
             lock (_lock)
@@ -54,17 +84,34 @@ namespace VideoOS.Platform.Data
                 if (_session != null || Disconnected)
                     return;
                 session = _session = new MediaProviderSession(Channel);
+                _client = client;
+                _writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false));
             }
             SessionOpening?.Invoke(session);
+            try
+            {
+                while (reader.Read() != -1)
+                {
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            CloseSession();
         }
 
-        public void CloseSession()
+        private void CloseSession()
         {
             MediaProviderSession session;
             lock (_lock)
             {
                 session = _session;
                 _session = null;
+                _client?.Close();
+                _client = null;
             }
             if (session != null)
                 SessionClosed?.Invoke(session);

@@ -1,8 +1,12 @@
-// Stand-in for the video management host's SDK (VideoOS.Platform.SDK): starts the environment.
-// Once started, events sent as "Server.NewEventCommand" go to the alarm clients' event store.
+// Stand-in for the video management host's SDK (VideoOS.Platform.SDK): starts the environment and logs in. The host
+// accepts the one user set in the environment variable VMS_STANDIN_USER ("user:password"); while it is unset no server is
+// found. Once started, events sent as "Server.NewEventCommand" go to the alarm clients' event store, and each is written
+// to the error output: its type, message, source, the boxes (or polygons) of its objects and the length of its custom data.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
+using System.Text;
 using VideoOS.Platform.Data;
 using VideoOS.Platform.Messaging;
 using VideoOS.Platform.Proxy.AlarmClient;
@@ -21,7 +25,10 @@ namespace VideoOS.Platform.SDK
             {
                 var baseEvent = message.Data as BaseEvent;
                 if (baseEvent != null)
+                {
                     AlarmClientManager.AddEvent(baseEvent);
+                    Console.Error.WriteLine(Describe(baseEvent));
+                }
                 return null;
             }, new MessageIdFilter("Server.NewEventCommand"));
         }
@@ -32,15 +39,6 @@ namespace VideoOS.Platform.SDK
         }
 
         private static readonly Dictionary<string, CredentialCache> _servers = new Dictionary<string, CredentialCache>();
-        private static readonly Dictionary<string, NetworkCredential> _hostUsers = new Dictionary<string, NetworkCredential>();
-
-        /// <summary>
-        /// Plays the host's side: the server at uri accepts this user and password.
-        /// </summary>
-        public static void AddHostUser(Uri uri, string userName, string password)
-        {
-            lock (_servers) _hostUsers[uri.GetLeftPart(UriPartial.Authority)] = new NetworkCredential(userName, password);
-        }
 
         public static void AddServer(Uri uri, CredentialCache credentialCache, bool masterOnly)
         {
@@ -53,24 +51,36 @@ namespace VideoOS.Platform.SDK
         }
 
         /// <summary>
-        /// Logs in with the credentials given to AddServer: a server not added or not known to
-        /// the host is not found, credentials the host doesn't accept are refused.
+        /// Logs in with the credentials given to AddServer: a server not added, or any while no
+        /// host user is set, is not found; credentials other than the host user are refused.
         /// </summary>
         public static void Login(Uri uri, bool masterOnly)
         {
-            string key = uri.GetLeftPart(UriPartial.Authority);
+            string hostUser = System.Environment.GetEnvironmentVariable("VMS_STANDIN_USER");
             CredentialCache cache;
-            NetworkCredential hostUser;
             lock (_servers)
             {
-                if (!_servers.TryGetValue(key, out cache) || !_hostUsers.TryGetValue(key, out hostUser))
+                if (!_servers.TryGetValue(uri.GetLeftPart(UriPartial.Authority), out cache) || string.IsNullOrEmpty(hostUser))
                     throw new ServerNotFoundMIPException(uri.DnsSafeHost);
             }
             NetworkCredential given = null;
             foreach (string type in new[] { "Basic", "Negotiate", "Digest", "NTLM" })
                 given = given ?? cache.GetCredential(uri, type);
-            if (given == null || given.UserName != hostUser.UserName || given.Password != hostUser.Password)
+            if (given == null || given.UserName + ":" + given.Password != hostUser)
                 throw new InvalidCredentialsMIPException(uri.DnsSafeHost);
+        }
+
+        private static string Describe(BaseEvent baseEvent)
+        {
+            var analyticsEvent = baseEvent as AnalyticsEvent;
+            var text = new StringBuilder(string.Format("VMS event {0} \"{1}\" from {2}", baseEvent.EventHeader.Type, baseEvent.EventHeader.Message, baseEvent.EventHeader.Source?.Name));
+            if (analyticsEvent?.ObjectList != null)
+                foreach (AnalyticsObject item in analyticsEvent.ObjectList)
+                    text.Append(item.BoundingBox != null
+                        ? string.Format(CultureInfo.InvariantCulture, "; box top {0} left {1} bottom {2} right {3}", item.BoundingBox.Top, item.BoundingBox.Left, item.BoundingBox.Bottom, item.BoundingBox.Right)
+                        : "; polygon of " + item.Polygon?.PointList?.Count + " points");
+            text.Append("; custom data " + (analyticsEvent?.Vendor?.CustomData?.Length ?? 0) + " characters");
+            return text.ToString();
         }
     }
 }
