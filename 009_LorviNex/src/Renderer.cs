@@ -84,7 +84,7 @@ namespace LorviNex
                 case "DELL":
                     return Fits<VMEllipse>(shape) ? new EllipseNode(OverlayParser.ReadStruct<VMEllipse>(data, shape.Offset)) : null;
                 case "DCIR":
-                    return Fits<VMCircle>(shape) ? new CircleNode(OverlayParser.ReadStruct<VMCircle>(data, shape.Offset)) : null;
+                    return Fits<VMCircle>(shape) ? new EllipseNode(OverlayParser.ReadStruct<VMCircle>(data, shape.Offset)) : null;
                 case "DLIN":
                     return Fits<VMLine>(shape) ? new LineNode(OverlayParser.ReadStruct<VMLine>(data, shape.Offset)) : null;
                 case "DREC":

@@ -34,53 +34,29 @@ namespace LorviNex
         public abstract void fill(Graphics g);
     }
 
+    /// <summary>An ellipse, or a circle as an ellipse of equal radii.</summary>
     internal sealed class EllipseNode : ShapeNode
     {
-        private readonly VMEllipse _shape;
+        private readonly Rectangle _bounds;
 
         public EllipseNode(VMEllipse shape) : base(shape.info)
         {
-            _shape = shape;
+            _bounds = new Rectangle(shape.cx - shape.rx, shape.cy - shape.ry, 2 * shape.rx, 2 * shape.ry);
         }
 
-        private Rectangle Bounds
+        public EllipseNode(VMCircle shape) : base(shape.info)
         {
-            get { return new Rectangle(_shape.cx - _shape.rx, _shape.cy - _shape.ry, 2 * _shape.rx, 2 * _shape.ry); }
-        }
-
-        public override void draw(Graphics g, int x_width)
-        {
-            using (var pen = CreatePen(x_width)) g.DrawEllipse(pen, Bounds);
-        }
-
-        public override void fill(Graphics g)
-        {
-            using (var brush = new SolidBrush(Color)) g.FillEllipse(brush, Bounds);
-        }
-    }
-
-    internal sealed class CircleNode : ShapeNode
-    {
-        private readonly VMCircle _shape;
-
-        public CircleNode(VMCircle shape) : base(shape.info)
-        {
-            _shape = shape;
-        }
-
-        private Rectangle Bounds
-        {
-            get { return new Rectangle(_shape.cx - _shape.r, _shape.cy - _shape.r, 2 * _shape.r, 2 * _shape.r); }
+            _bounds = new Rectangle(shape.cx - shape.r, shape.cy - shape.r, 2 * shape.r, 2 * shape.r);
         }
 
         public override void draw(Graphics g, int x_width)
         {
-            using (var pen = CreatePen(x_width)) g.DrawEllipse(pen, Bounds);
+            using (var pen = CreatePen(x_width)) g.DrawEllipse(pen, _bounds);
         }
 
         public override void fill(Graphics g)
         {
-            using (var brush = new SolidBrush(Color)) g.FillEllipse(brush, Bounds);
+            using (var brush = new SolidBrush(Color)) g.FillEllipse(brush, _bounds);
         }
     }
 
