@@ -22,9 +22,8 @@ namespace VideoOS.Platform.Data
         public void Init(int port, string password, HardwareDefinition hardwareDefinition)
         {
             HardwareDefinition = hardwareDefinition;
-            _listener = new TcpListener(IPAddress.Loopback, port);
-            _listener.Start();
-            TcpListener listener = _listener;
+            TcpListener listener = _listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
             new Thread(() => Accept(listener, password)) { IsBackground = true }.Start();
         }
 

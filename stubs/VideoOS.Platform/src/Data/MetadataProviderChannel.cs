@@ -37,6 +37,25 @@ namespace VideoOS.Platform.Data
         /// </summary>
         public bool QueueMetadata(MetadataStream metadata, DateTime time)
         {
+            lock (_lock)
+            {
+                if (_session == null || Disconnected)
+                    return false;
+                try
+                {
+                    _writer.WriteLine(Describe(metadata, time));
+                    _writer.Flush();
+                    return true;
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        private static string Describe(MetadataStream metadata, DateTime time)
+        {
             var line = new StringBuilder(time.ToString("o", CultureInfo.InvariantCulture) + " binary " + metadata.OriginalData.Count + " bytes");
             foreach (VideoAnalytics analytics in metadata.VideoAnalyticsItems)
                 foreach (Frame frame in analytics.Frames)
@@ -49,21 +68,7 @@ namespace VideoOS.Platform.Data
                         if (item.Appearance?.Description != null)
                             line.Append(" \"" + item.Appearance.Description.Value + "\"");
                     }
-            lock (_lock)
-            {
-                if (_session == null || Disconnected)
-                    return false;
-                try
-                {
-                    _writer.WriteLine(line);
-                    _writer.Flush();
-                    return true;
-                }
-                catch (IOException)
-                {
-                    return false;
-                }
-            }
+            return line.ToString();
         }
 
         public void Disconnect()
