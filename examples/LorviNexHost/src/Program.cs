@@ -18,7 +18,6 @@ using VideoOS.Platform;
 using VideoOS.Platform.Client;
 using VideoOS.Platform.Data;
 using VideoOS.Platform.Live;
-using VideoOS.Platform.Messaging;
 using VideoOS.Platform.Metadata;
 
 namespace LorviNexHost
@@ -93,7 +92,7 @@ namespace LorviNexHost
             viewer.ShowRecordedImage(frameTime.AddMilliseconds(400));
             WaitForMad();
 
-            // The analytics server sends an alarm event that carries its frames, as 001 does.
+            // The VMS holds an alarm event that carries its frames, as 001 sends it.
             var alarmTime = frameTime.AddMinutes(5);
             var alarmFrames = new[] {alarmTime, alarmTime.AddSeconds(2)}
                 .Select(t => Convert.ToBase64String(AlarmFrame(t)) + "*");
@@ -111,7 +110,7 @@ namespace LorviNexHost
                 EndTime = alarmTime.AddSeconds(5),
                 Vendor = new Vendor {Name = "GARVAREN", CustomData = string.Concat(alarmFrames)}
             };
-            EnvironmentManager.Instance.SendMessage(new VideoOS.Platform.Messaging.Message("Server.NewEventCommand") {Data = analyticsEvent});
+            VideoOS.Platform.Proxy.AlarmClient.AlarmClientManager.AddEvent(analyticsEvent);
             _step = "alarm";
             viewer.ShowRecordedImage(alarmTime.AddSeconds(2));
             WaitForMad();

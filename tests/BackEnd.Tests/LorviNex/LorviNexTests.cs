@@ -77,7 +77,7 @@ namespace BackEnd.Tests.LorviNex
                     EndTime = start.AddSeconds(5),
                     Vendor = new Vendor {Name = "GARVAREN", CustomData = string.Concat(frames)}
                 };
-                EnvironmentManager.Instance.SendMessage(new VideoOS.Platform.Messaging.Message("Server.NewEventCommand") {Data = analyticsEvent});
+                VideoOS.Platform.Proxy.AlarmClient.AlarmClientManager.AddEvent(analyticsEvent);
 
                 host.Viewer.ShowRecordedImage(start.AddSeconds(2.2));
                 var overlay = host.Next(MadOverlay);

@@ -1,7 +1,8 @@
 // Stand-in for the video management host's SDK (VideoOS.Platform.SDK): starts the environment and logs in. The host
 // accepts the one user set in the environment variable VMS_STANDIN_USER ("user:password"); while it is unset no server is
-// found. Once started, events sent as "Server.NewEventCommand" go to the alarm clients' event store, and each is written
-// to the error output: its type, message, source, the boxes (or polygons) of its objects and the length of its custom data.
+// found. A login holds until its server is removed (or the environment uninitialized); while a server is logged in,
+// events sent as "Server.NewEventCommand" go to the alarm clients' event store, and each is written to the error
+// output: its type, message, source, the boxes (or polygons) of its objects and the length of its custom data.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,7 +25,9 @@ namespace VideoOS.Platform.SDK
             EnvironmentManager.Instance.RegisterReceiver((message, destination, sender) =>
             {
                 var baseEvent = message.Data as BaseEvent;
-                if (baseEvent != null)
+                bool loggedIn;
+                lock (_servers) loggedIn = _loggedIn.Count > 0;
+                if (baseEvent != null && loggedIn)
                 {
                     AlarmClientManager.AddEvent(baseEvent);
                     Console.Error.WriteLine(Describe(baseEvent));
@@ -36,9 +39,11 @@ namespace VideoOS.Platform.SDK
         public static void UnInitialize()
         {
             EnvironmentManager.Instance = null;
+            lock (_servers) _loggedIn.Clear();
         }
 
         private static readonly Dictionary<string, CredentialCache> _servers = new Dictionary<string, CredentialCache>();
+        private static readonly HashSet<string> _loggedIn = new HashSet<string>();
 
         public static void AddServer(Uri uri, CredentialCache credentialCache, bool masterOnly)
         {
@@ -47,12 +52,17 @@ namespace VideoOS.Platform.SDK
 
         public static void RemoveServer(Uri uri)
         {
-            lock (_servers) _servers.Remove(uri.GetLeftPart(UriPartial.Authority));
+            lock (_servers)
+            {
+                _servers.Remove(uri.GetLeftPart(UriPartial.Authority));
+                _loggedIn.Remove(uri.GetLeftPart(UriPartial.Authority));
+            }
         }
 
         /// <summary>
         /// Logs in with the credentials given to AddServer: a server not added, or any while no
-        /// host user is set, is not found; credentials other than the host user are refused.
+        /// host user is set, is not found; credentials other than the host user are refused. A success is kept until
+        /// RemoveServer.
         /// </summary>
         public static void Login(Uri uri, bool masterOnly)
         {
@@ -68,6 +78,7 @@ namespace VideoOS.Platform.SDK
                 given = given ?? cache.GetCredential(uri, type);
             if (given == null || given.UserName + ":" + given.Password != hostUser)
                 throw new InvalidCredentialsMIPException(uri.DnsSafeHost);
+            lock (_servers) _loggedIn.Add(uri.GetLeftPart(UriPartial.Authority));
         }
 
         private static string Describe(BaseEvent baseEvent)

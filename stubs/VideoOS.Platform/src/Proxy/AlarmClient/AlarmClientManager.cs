@@ -1,6 +1,6 @@
 // Stand-in for the video management host's SDK (VideoOS.Platform.Proxy.AlarmClient): hands out
 // alarm clients. Events reach the one event store here through AddEvent, or as the Data of a
-// "Server.NewEventCommand" message once the environment is initialized.
+// "Server.NewEventCommand" message while a server is logged in (VideoOS.Platform.SDK.Environment).
 using System.Collections.Generic;
 using VideoOS.Platform.Data;
 
