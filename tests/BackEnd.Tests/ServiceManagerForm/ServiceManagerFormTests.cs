@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Microsoft.Win32;
@@ -89,8 +90,7 @@ namespace BackEnd.Tests.ServiceManagerForm
             Assert.Contains(Resources.SettingsNameBindAddressManagement, labels);
 
             SetValue(grid, "bindAddressManagement", "300.1.2.3");
-            dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
-            CloseMessage(Resources.SettingsNameBindAddressManagement);
+            RefusedAtOk(dialog, Resources.SettingsNameBindAddressManagement);
             Assert.True(Ui(() => dialog.Visible));
             Assert.Equal(saved, File.ReadAllText(settingsFile));
 
@@ -98,7 +98,7 @@ namespace BackEnd.Tests.ServiceManagerForm
             dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
             WaitFor(() => OpenForm(f => f == dialog) == null ? dialog : null);
             // saved once the dialog has closed
-            WaitFor(() => Load<DeviceServer.Settings>(settingsFile)?.Security.BindAddressManagement == "localhost" ? settingsFile : null);
+            WaitFor(() => Ui(() => Load<DeviceServer.Settings>(settingsFile))?.Security.BindAddressManagement == "localhost" ? settingsFile : null);
         }
 
         [Fact]
@@ -121,8 +121,7 @@ namespace BackEnd.Tests.ServiceManagerForm
                 Form dialog = OpenSettings(gateway);
                 PropertyGrid grid = Ui(() => dialog.Controls.OfType<TabControl>().Single().TabPages[0].Controls.OfType<PropertyGrid>().Single());
                 SetValue(grid, "httpServerUserPassword", "a");
-                dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
-                CloseMessage(Resources.SettingsNameJsonGatewayWebServerConfigurationHttpServerUserPassword);
+                RefusedAtOk(dialog, Resources.SettingsNameJsonGatewayWebServerConfigurationHttpServerUserPassword);
                 Assert.True(Ui(() => dialog.Visible));
                 Assert.Equal(saved, File.ReadAllText(gatewayFile));
 
@@ -130,7 +129,7 @@ namespace BackEnd.Tests.ServiceManagerForm
                 dialog.BeginInvoke((Action)(() => Button(dialog, "OK").PerformClick()));
                 WaitFor(() => OpenForm(f => f == dialog) == null ? dialog : null);
                 // saved converted once the dialog has closed
-                JsonGateway.ServiceSettings gatewaySaved = WaitFor(() => Load<JsonGateway.ServiceSettings>(gatewayFile) is var g && g?.CryptoInfo == global::ServiceManager.ServicesSettings.CryptoInfo.EncType1 ? g : null);
+                JsonGateway.ServiceSettings gatewaySaved = WaitFor(() => Ui(() => Load<JsonGateway.ServiceSettings>(gatewayFile)) is var g && g?.CryptoInfo == global::ServiceManager.ServicesSettings.CryptoInfo.EncType1 ? g : null);
                 Assert.Equal("Str0ng!Pass#1", AES.DecryptPasswordString(gatewaySaved.WebserverConfiguration.HttpServerUserPassword));
             }
             finally
@@ -157,17 +156,29 @@ namespace BackEnd.Tests.ServiceManagerForm
             return WaitFor(() => OpenForm(f => f.Text == name));
         }
 
-        /// <summary>Waits for the message a settings class shows, and closes it.</summary>
-        void CloseMessage(string caption)
+        /// <summary>
+        /// Clicks OK and closes the message the settings class shows. It returns once the click
+        /// has ended: a click posted while the message's loop still runs would be handled inside
+        /// it, and the refused click would then overwrite what the next one set.
+        /// </summary>
+        void RefusedAtOk(Form dialog, string caption)
         {
-            Form message = WaitFor(() => OpenForm(f => f.Text == caption));
-            Ui(() => message.Close());
-            WaitFor(() => OpenForm(f => f == message) == null ? message : null);
+            Task closer = Task.Run(() =>
+            {
+                Form message = WaitFor(() => OpenForm(f => f.Text == caption));
+                Ui(() => message.Close());
+            });
+            Ui(() => Button(dialog, "OK").PerformClick());
+            closer.Wait();
         }
 
         /// <summary>A shown window of the program, read on its thread.</summary>
         Form OpenForm(Func<Form, bool> match) => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f)));
 
+        /// <summary>
+        /// Reads a settings file; run on the program's thread, so it never holds the file open
+        /// while the program saves it (Mono refuses a write to a file open for reading).
+        /// </summary>
         static T Load<T>(string file) where T : class
         {
             try
