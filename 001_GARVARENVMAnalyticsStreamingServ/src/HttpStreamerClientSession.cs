@@ -408,7 +408,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 httpResponse = "HTTP/1.0 400 Bad request\r\n";
             }
 
-            byte[] buff = System.Text.Encoding.ASCII.GetBytes(httpResponse);
+            byte[] buff = System.Text.Encoding.UTF8.GetBytes(httpResponse);
             stream.Write(buff, 0, buff.Length);
 
             return multiPart;
@@ -577,7 +577,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 // Order matters. WaitAny returns the lowest signalled index, so 0 (stop) wins over
                 // 1 (new frame) when both are set.
                 WaitHandle[] waitHandles = { stopEvent, txFifo.NewFrameEvent };
-                Encoding encoder = Encoding.ASCII;
+                // The parts carry no charset, so a frame is read in the encoding its XML declaration
+                // names, which SvgConverter writes as ISO-8859-1.
+                Encoding encoder = Encoding.GetEncoding("ISO-8859-1");
                 // Starts at one byte. SendMultiPartData grows it through ref and the larger buffer
                 // is reused for later frames.
                 byte[] buff = new byte[1];
