@@ -226,10 +226,13 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                                 }
                                 // A 1x1 bitmap only supplies a Graphics to measure the label width
                                 // in Arial 7. That width feeds the label's X centre.
-                                var bmp = new System.Drawing.Bitmap(1, 1);
-                                var graphics = System.Drawing.Graphics.FromImage(bmp);
-                                var font = new System.Drawing.Font("Arial", 7);
-                                var stringSize = graphics.MeasureString(text.TextValue, font);
+                                System.Drawing.SizeF stringSize;
+                                using (var bmp = new System.Drawing.Bitmap(1, 1))
+                                using (var graphics = System.Drawing.Graphics.FromImage(bmp))
+                                using (var font = new System.Drawing.Font("Arial", 7))
+                                {
+                                    stringSize = graphics.MeasureString(text.TextValue, font);
+                                }
                                 var onvifObject = new OnvifObject(objectId)
                                 {
                                     Appearance = new VideoOS.Platform.Metadata.Appearance()
