@@ -121,6 +121,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 // Prepare hardware definition
                 // each channel set own Metadat Device
+                hardwareDefinition.MetadataDevices.Clear();
                 var channelCounter = 0; //counter from 0..64
                 foreach (var cameraConfig in CameraConfiguration.CameraConfigList)
                 {
@@ -147,8 +148,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
                 // The service is started only after every device is inserted, so the definition it
                 // receives is complete.
-                MetadataProviderService = new MediaProviderService();
-                MetadataProviderService.Init(SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataPort, AES.DecryptPasswordString(SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataPassword), hardwareDefinition);
+                var service = new MediaProviderService();
+                service.Init(SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataPort, AES.DecryptPasswordString(SettingsReader.SrvSettings.MilestoneMetadata.MilestoneMetadataPassword), hardwareDefinition);
+                MetadataProviderService = service;
 
                 PrtServer.WriteInfo("Metadata Provider Service on MAC address {0} ({1}) is initialized", new object[] { hardwareDefinition.MacAddress, SettingsReader.SrvSettings.HttpBindAddress});
 
@@ -175,6 +177,12 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 foreach (var mipStreamItem in MIPStreams.mipStreamList)
                 {
+                    if (mipStreamItem.ChannelConnectionTimer != null)
+                    {
+                        mipStreamItem.ChannelConnectionTimer.Stop();
+                        mipStreamItem.ChannelConnectionTimer.Dispose();
+                        mipStreamItem.ChannelConnectionTimer = null;
+                    }
                     if (mipStreamItem.MetadataProviderChannel == null)
                     {
                         continue;
