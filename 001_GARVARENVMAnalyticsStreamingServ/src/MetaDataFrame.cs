@@ -451,10 +451,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                                 displayObject = new DisplayObject(text.Info.DisplayID, displayElement.ID, text);
                                 break;
 
-                            // Unknown element types leave displayObject null, yet it is still
-                            // added to the list.
+                            // Unknown element types are skipped and not added to the list.
                             default:
-                                break;
+                                continue;
                         }
                         if (ServiceCmds.printDisplayedObjects)
                             PrtServer.WriteInfo("++ Display Object ElementID:{0} DisplayID:{1} CameraUID:{2} CameraFunctionModule:{3} ----", displayElement.ID, displayObject.DisplayID, CameraUID, functionModul);
