@@ -43,9 +43,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
 
         public static void CloseMilestoneEvent()
         {
-            // Gated on the SDK instance rather than on uri, so it reads uri even when
+            // Gated on the SDK instance and on uri, so nothing is removed when
             // InitializeMilestoneEvent skipped setup.
-            if (EnvironmentManager.Instance != null)
+            if (EnvironmentManager.Instance != null && uri != null)
             {
                 VideoOS.Platform.SDK.Environment.RemoveServer(uri);
                 VideoOS.Platform.SDK.Environment.UnInitialize();
