@@ -182,6 +182,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         {
                             m_workerThread.Abort();
                             m_workerThread.Join();
+                            m_eventsArr[0].Reset();
                             PrtServer.WriteInfo("AnalyticsStreamingServer.Stop: Shutdown:{0} workerThread.Aborted", shutdown);
                         }
                     }
