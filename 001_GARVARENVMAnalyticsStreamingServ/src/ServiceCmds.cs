@@ -27,6 +27,8 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         public static bool printClearedObjects = false;
         public static bool printRecordingEvents = false;
 
+        private static FileSystemWatcher serviceCmdsWatcher;
+
         /// <summary>
         /// Each line is a command name followed by space-separated arguments. Lines are executed in
         /// order, so a later ON or OFF for the same switch wins.
@@ -113,9 +115,10 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     return;
                 }
 
-                // The watcher is referenced only by its event subscription, so nothing here keeps
-                // it alive or disposes it.
+                // The watcher is kept in a static field so it stays alive for the life of the
+                // process; nothing here disposes it.
                 FileSystemWatcher qw = new FileSystemWatcher();
+                serviceCmdsWatcher = qw;
                 qw.Path = dir;
                 qw.NotifyFilter = NotifyFilters.LastWrite;
                 qw.Filter = "ServiceCmds.ini";
