@@ -81,7 +81,10 @@ namespace GARVAREN.VM.Messaging
                 {
                     if (deserializingThread != null)
                     {
-                        deserializingThread.Abort();
+                        if (deserializingThread != Thread.CurrentThread)
+                        {
+                            deserializingThread.Abort();
+                        }
                         deserializingThread = null;
                     }
                 }
@@ -92,7 +95,10 @@ namespace GARVAREN.VM.Messaging
                 {
                     if (sendQueueThread != null)
                     {
-                        sendQueueThread.Abort();
+                        if (sendQueueThread != Thread.CurrentThread)
+                        {
+                            sendQueueThread.Abort();
+                        }
                         sendQueueThread = null;
                     }
                 }
