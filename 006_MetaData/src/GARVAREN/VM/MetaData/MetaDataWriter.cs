@@ -325,11 +325,11 @@ namespace GARVAREN.VM.MetaData
             bc.Add(BitConverter.GetBytes(text.Y2));
             bc.Add(BitConverter.GetBytes((ushort)text.Alignment));
             bc.Add(BitConverter.GetBytes((ushort)text.Font));
-            // The count is in characters, which equals the ASCII byte count because ASCII encoding
-            // yields one byte per character. Non-ASCII characters become '?'. The count field is
-            // 16 bits.
-            bc.Add(BitConverter.GetBytes((ushort)text.TextValue.Length));
-            bc.Add(Encoding.ASCII.GetBytes(text.TextValue));
+            // The count is the number of ASCII bytes written. Non-ASCII characters become '?'.
+            // The count field is 16 bits.
+            var textBytes = Encoding.ASCII.GetBytes(text.TextValue);
+            bc.Add(BitConverter.GetBytes((ushort)textBytes.Length));
+            bc.Add(textBytes);
 
             return bc.ToArray();
         }
