@@ -417,16 +417,19 @@ namespace GARVAREN.VM.MetaData.Stream
             {
                 // Only one client is served. The listener is stopped once a client is accepted, so
                 // further clients are refused until this one disconnects and listening resumes.
-                tcpClient = tcpServer.EndAcceptTcpClient(ar);
-                tcpServer.Stop();
-                tcpServer = null;
-                if (stopped)
-                    return;
-                Thread receiverThread = new Thread(ReceivingThread);
-                receiverThread.IsBackground = true;
-                receiverThread.Start();
-                endPoint = (IPEndPoint)tcpClient.Client.RemoteEndPoint;
-                FireConnectionEstablished();
+                lock (socketLock)
+                {
+                    tcpClient = tcpServer.EndAcceptTcpClient(ar);
+                    tcpServer.Stop();
+                    tcpServer = null;
+                    if (stopped)
+                        return;
+                    endPoint = (IPEndPoint)tcpClient.Client.RemoteEndPoint;
+                    FireConnectionEstablished();
+                    Thread receiverThread = new Thread(ReceivingThread);
+                    receiverThread.IsBackground = true;
+                    receiverThread.Start();
+                }
             }
             catch
             {
