@@ -749,9 +749,8 @@ namespace GARVAREN.VM.SysConf
         {
             // MemberwiseClone copies every value-type property and every reference unchanged, so
             // right after this line the copy and the original share all lists and nested objects.
-            // The steps below replace only some of those references. ClientBranding and
-            // BackupServerCnf are not replaced, so they stay shared: a change made through the
-            // copy is seen through the original, and the reverse.
+            // The steps below replace the lists and the nested objects with independent copies,
+            // so a change made through the copy is not seen through the original.
             var copy = (ManagementServerCnf)MemberwiseClone();
 
             // Each recipient list gets a new List instance, so adding or removing an address on
@@ -803,6 +802,10 @@ namespace GARVAREN.VM.SysConf
             // not reach the original. Its Clone is a MemberwiseClone and all its fields are uint,
             // so one level of copying is enough. A null SystemMonitoring throws here.
             copy.SystemMonitoring = (SystemMonitoring)SystemMonitoring.Clone();
+
+            // BackupServerCnf is cloned the same way; its Clone is a MemberwiseClone of value
+            // fields and strings. ClientBranding is an enum and is copied by MemberwiseClone.
+            copy.BackupServerCnf = (BackupServer)BackupServerCnf.Clone();
 
             // The return type is object, as ICloneable requires, so callers cast the result back
             // to ManagementServerCnf.
@@ -858,8 +861,8 @@ namespace GARVAREN.VM.SysConf
             // MonitoringServiceFailedInputUID is not set alongside this port and stays 0.
             MonitorServicePort = 19110;
 
-            // BackupServerCnf is created so it is never null on a new instance. Clone does not
-            // copy it, so every clone made from this instance refers to this same object.
+            // BackupServerCnf is created so it is never null on a new instance. Clone gives each
+            // copy its own instance of it.
             BackupServerCnf = new BackupServer();
 
             // A new instance always carries these fixed netterm account values until they are
