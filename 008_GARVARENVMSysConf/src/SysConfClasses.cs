@@ -106,8 +106,8 @@ namespace GARVAREN.VM.SysConf
         public int SiteplanHight { get; set; }
 
         /// <summary>
-        /// Not set by the constructor, so it is null until assigned. Clone copies only the
-        /// reference, so a cloned Siteplan and its original refer to the same ZoomRectangle
+        /// Not set by the constructor, so it is null until assigned. Clone copies a non-null
+        /// rectangle, so a cloned Siteplan gets its own ZoomRectangle
         /// instance.
         /// </summary>
         public ZoomRectangle SiteplanZoomRectangle { get; set; }
@@ -181,6 +181,7 @@ namespace GARVAREN.VM.SysConf
         /// <summary>
         /// Returns a Siteplan whose four child lists are new lists holding clones of the original
         /// items, so adding, removing or editing entries on the copy leaves the original untouched.
+        /// A non-null zoom rectangle is cloned as well.
         /// Scalars, strings and the remaining properties come from MemberwiseClone. Throws
         /// NullReferenceException if any of the four lists, or an item in them, is null.
         /// </summary>
@@ -188,6 +189,10 @@ namespace GARVAREN.VM.SysConf
         {   
             // die Listen neu anlegen
             Siteplan retVal = (Siteplan) this.MemberwiseClone();
+            if (this.SiteplanZoomRectangle != null)
+            {
+                retVal.SiteplanZoomRectangle = (ZoomRectangle)this.SiteplanZoomRectangle.Clone();
+            }
             // A new list must be assigned before filling: after MemberwiseClone retVal still holds
             // this object's list, and adding to it inside the foreach over that same list would
             // throw InvalidOperationException.
