@@ -91,9 +91,10 @@ namespace LorviNex.Background
             IList<IOverlayProvider> overlayProviders;
 
             _overlayProviders.TryGetValue(imageViewerAddOn, out overlayProviders);
+            _overlayProviders.Remove(imageViewerAddOn);
+            imageViewerAddOn.CloseEvent -= CloseEvent;
 
-            // Entries are never removed from the dictionary, so a closed viewer's key and list
-            // stay referenced after its providers are disposed.
+            // The closed viewer's entry is removed from the dictionary before its providers are disposed.
             if (overlayProviders != null)
                 foreach (var overlayProvider in overlayProviders)
                 {
