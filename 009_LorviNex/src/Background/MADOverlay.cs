@@ -45,6 +45,9 @@ namespace LorviNex.Background
 
 		private IAlarmClient _alarmCommandClient = null;
 
+		private readonly object _taskLock = new object();
+		private Task _lastTask = Task.FromResult(0);
+
 		public MADOverlay(ImageViewerAddOn imageViewer)
 		{
 			imageViewer_ = imageViewer;
@@ -84,7 +87,10 @@ namespace LorviNex.Background
 				return;
 
 			// Fire and forget
-			Task.Factory.StartNew(() => { handleEvent(e);});
+			lock (_taskLock)
+			{
+				_lastTask = _lastTask.ContinueWith(t => { handleEvent(e); }, TaskScheduler.Default);
+			}
 		}
 
 		private void handleEvent(RecordedImageReceivedEventArgs e)
