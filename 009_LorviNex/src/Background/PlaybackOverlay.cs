@@ -149,8 +149,8 @@ namespace LorviNex.Background
 			catch (Exception ex)
 			{
 				Logger.Debug("Unable to initialize the MetadataPlaybackSource", ex);
-				// source_ stays assigned after Init throws, so the next frame with the same item
-				// name reuses it.
+				// source_ is closed and cleared after Init throws, so the next frame creates a new one.
+				CloseMetadataSource();
 				RaiseOverlayEvent(null);
 			}
 		}
