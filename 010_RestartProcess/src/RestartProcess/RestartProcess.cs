@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Text;
 using System.Threading;
 
 namespace RestartProcess
@@ -33,11 +34,11 @@ namespace RestartProcess
 
             ProcessStartInfo info = new ProcessStartInfo();
             info.FileName = args.ExecutablePath;
-            // Arguments are joined with single spaces without quoting, so an argument containing
-            // spaces splits into several.
+            // Arguments are quoted where needed and joined with single spaces, so an argument
+            // containing spaces stays one argument.
             if (args.Arguments.Count > 0)
             {
-                info.Arguments = string.Join(" ", args.Arguments);
+                info.Arguments = string.Join(" ", args.Arguments.Select(quoteArgument).ToArray());
             }
             if (args.StartMode == ProcessStartMode.Admin)
             {
@@ -49,6 +50,25 @@ namespace RestartProcess
             // ms, so any negative fails.
             Thread.Sleep(args.Delay);
             Process.Start(info);
+        }
+
+        private static string quoteArgument(string arg)
+        {
+            if (arg.Length > 0 && arg.IndexOfAny(new char[] { ' ', '\t', '"' }) < 0)
+                return arg;
+            StringBuilder sb = new StringBuilder("\"");
+            int backslashes = 0;
+            foreach (char c in arg)
+            {
+                if (c == '\\') { backslashes++; continue; }
+                if (c == '"') sb.Append('\\', backslashes * 2 + 1);
+                else sb.Append('\\', backslashes);
+                backslashes = 0;
+                sb.Append(c);
+            }
+            sb.Append('\\', backslashes * 2);
+            sb.Append('"');
+            return sb.ToString();
         }
     }
 
