@@ -594,11 +594,12 @@ namespace AnalyticsStreamingServer
             if (settings.CryptoInfo == ServicesSettings.CryptoInfo.None)
             {
                 // The second argument is AES.IsBase64(Password), so this password is handled
-                // according to whether it already looks Base64. The two calls below always pass
+                // according to whether it already looks Base64. The calls below always pass
                 // true instead.
                 Password = AES.EncryptPasswordString(Password, AES.IsBase64(Password));
                 HttpUserPassword = AES.EncryptPasswordString(HttpUserPassword, true);
                 MilestoneMetadata.MilestoneMetadataPassword = AES.EncryptPasswordString(MilestoneMetadata.MilestoneMetadataPassword, true);
+                MilestoneAnalyticsEvent.MilestoneAnalyticsEventPassword = AES.EncryptPasswordString(MilestoneAnalyticsEvent.MilestoneAnalyticsEventPassword, true);
 
                 CryptoInfo = ServicesSettings.CryptoInfo.EncType1;
 
