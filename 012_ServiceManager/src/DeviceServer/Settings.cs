@@ -360,6 +360,8 @@ namespace DeviceServer
                 return false;
             if (Logging.RollingLogFileSizeMB != settings.Logging.RollingLogFileSizeMB)
                 return false;
+            if (Logging.PerformanceLogIntervalMinutes != settings.Logging.PerformanceLogIntervalMinutes)
+                return false;
 
             if (Security.AcceptSelfSignedCertificate != settings.Security.AcceptSelfSignedCertificate )
                 return false;
