@@ -869,8 +869,9 @@ namespace Management
                 return false;
             // Bind addresses are the last values checked. Everything above has already compared
             // equal when execution reaches this point.
+            bool changed = false;
             if (string.IsNullOrEmpty(this.BindAddress.BindAddressClients) && (this.BindAddress.BindAddressClients != settings.BindAddress.BindAddressClients))
-                return false;
+                changed = true;
             if (!string.IsNullOrEmpty(this.BindAddress.BindAddressClients) && (this.BindAddress.BindAddressClients != settings.BindAddress.BindAddressClients))
             {
                 // A check is made only when the address on this side is non-empty and differs from
@@ -886,12 +887,12 @@ namespace Management
                         , Resources.SettingsNameManagerBindAddressClients, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     return true;
                 }
-                return false;
+                changed = true;
             }
             // Applies the same empty and non-empty handling to the CMS address as to the client
             // address above.
             if (string.IsNullOrEmpty(this.BindAddress.BindAddessCMS) && (this.BindAddress.BindAddessCMS != settings.BindAddress.BindAddessCMS))
-                return false;
+                changed = true;
             if (!string.IsNullOrEmpty(this.BindAddress.BindAddessCMS) && (this.BindAddress.BindAddessCMS != settings.BindAddress.BindAddessCMS))
             {
                 UriHostNameType check = ServicesSettings.CheckValidIpOrDns(this.BindAddress.BindAddessCMS, out valid);
@@ -901,11 +902,11 @@ namespace Management
                         Resources.SettingsNameManagerBindAddessCMS, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     return true;
                 }
-                return false;
+                changed = true;
             }
             // Applies the same handling again to the subsystems address.
             if (string.IsNullOrEmpty(this.BindAddress.BindAddressSubSystems) && (this.BindAddress.BindAddressSubSystems != settings.BindAddress.BindAddressSubSystems))
-                return false;
+                changed = true;
             if (!string.IsNullOrEmpty(this.BindAddress.BindAddressSubSystems) && (this.BindAddress.BindAddressSubSystems != settings.BindAddress.BindAddressSubSystems))
             {
                 UriHostNameType check = ServicesSettings.CheckValidIpOrDns(this.BindAddress.BindAddressSubSystems, out valid);
@@ -915,10 +916,10 @@ namespace Management
                         Resources.SettingsNameManagerBindAddressSubSystems, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     return true;
                 }
-                return false;
+                changed = true;
             }
-            // Reached only when every compared value is equal and all three bind addresses match.
-            return true;
+            // Reached when every other value is equal and no changed bind address was invalid.
+            return !changed;
         }
         #endregion
 
