@@ -195,6 +195,7 @@ namespace ServiceManager
                 // Also raises MouseClick with a synthetic left click at 0,0, so handlers attached
                 // to either event run.
                 OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                ApplyDialogResult();
             }
         }
 
@@ -324,13 +325,13 @@ namespace ServiceManager
                     this.ForeColor = this.Enabled ? cNormalText : cDisText;
                     this.Invalidate();
 
-                    // PerformClick is called here only when a DialogResult is set and the release
-                    // is inside the button.
+                    // The parent form's DialogResult is set here only when a DialogResult is set
+                    // and the release is inside the button.
                     if (dialogResult != DialogResult.None)
                     {
                         if (ClientRectangle.Contains(PointToClient(Cursor.Position)))
                         {
-                            PerformClick();
+                            ApplyDialogResult();
                         }
                     }
                 }
@@ -421,6 +422,13 @@ namespace ServiceManager
         #endregion Protected Methods
 
         #region Private Methods
+
+        private void ApplyDialogResult()
+        {
+            Form form = FindForm();
+            if (form != null && dialogResult != DialogResult.None)
+                form.DialogResult = dialogResult;
+        }
 
         private GraphicsPath GetRoundedRect(Rectangle rect, float radius)
         {
