@@ -315,7 +315,10 @@ namespace GARVAREN.VM.Messaging
             {
                 if (tcpThread != null)
                 {
-                    tcpThread.Abort();
+                    if (tcpThread != Thread.CurrentThread)
+                    {
+                        tcpThread.Abort();
+                    }
                     tcpThread = null;
                 }
             }
