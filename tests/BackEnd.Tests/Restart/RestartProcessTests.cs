@@ -15,7 +15,8 @@ namespace BackEnd.Tests.Restart
         [Fact]
         public void Restart_KillsTheOldProcess_WaitsTheDelay_StartsTheProgramWithItsArguments()
         {
-            string started = Path.Combine(Path.GetTempPath(), "restart-" + Guid.NewGuid().ToString("N"));
+            // The argument holds a space and must reach the program as one argument.
+            string started = Path.Combine(Path.GetTempPath(), "restart " + Guid.NewGuid().ToString("N"));
             Process old = Process.Start(new ProcessStartInfo("sleep", "30") { UseShellExecute = false });
             try
             {

@@ -171,6 +171,9 @@ namespace BackEnd.Tests.ServiceManager
                     onvif.DoorControllerList.Add(new ONVIFAccessControl.DoorController { DoorControllerIP = "127.0.0.1", DoorControllerPort = 80 });
                     edit = copy => ((ONVIFAccessControl.ServiceSettings)copy).DoorControllerList[0].DoorControllerPort = 81;
                     return onvif;
+                case "DeviceServer":
+                    edit = copy => TypeDescriptor.GetProperties(copy)["performanceLogIntervalMinutes"].SetValue(copy, 60L);
+                    return new DeviceServer.Settings();
                 default: throw new ArgumentException(name);
             }
         }
@@ -183,6 +186,7 @@ namespace BackEnd.Tests.ServiceManager
         [InlineData("CentralManagement")]
         [InlineData("JsonGateway")]
         [InlineData("ONVIFAccessControl")]
+        [InlineData("DeviceServer")]
         public void AnEditedCopyIsSavedAndAnUnchangedOneIsNot(string name)
         {
             ServicesSettings.password = string.Empty;
@@ -218,6 +222,15 @@ namespace BackEnd.Tests.ServiceManager
 
             Assert.False(IsEquals(Edited(loaded, "password", "Secret#2024"), loaded, out valid));
             Assert.True(valid);
+
+            // A valid client bind address does not let an invalid CMS bind address through.
+            Management.Settings manager = new Management.Settings();
+            object bindAddresses = Edited(manager, "bindAddressClients", "127.0.0.1");
+            TypeDescriptor.GetProperties(bindAddresses)["bindAddessCMS"].SetValue(bindAddresses, "127.0.0.300");
+            shown = ClosingDialogs(() => equal = IsEquals(bindAddresses, manager, out valid));
+            Assert.True(equal);
+            Assert.False(valid);
+            Assert.Equal(new[] { Resources.SettingsNameManagerBindAddessCMS }, shown);
         }
 
         [Fact]
@@ -225,8 +238,10 @@ namespace BackEnd.Tests.ServiceManager
         {
             ServicesSettings.password = string.Empty;
             string httpPassword = Convert.ToBase64String(Encoding.UTF8.GetBytes("Http#Pass1"));
+            string eventPassword = Convert.ToBase64String(Encoding.UTF8.GetBytes("Event#Pass1"));
             string xml = "<?xml version=\"1.0\"?><ServiceSettings><ServerIP>127.0.0.1</ServerIP><CryptoInfo>None</CryptoInfo>" +
-                         "<Password>Plain#Pass1</Password><HttpUserPassword>" + httpPassword + "</HttpUserPassword></ServiceSettings>";
+                         "<Password>Plain#Pass1</Password><HttpUserPassword>" + httpPassword + "</HttpUserPassword>" +
+                         "<MilestoneAnalyticsEvent><MilestoneAnalyticsEventPassword>" + eventPassword + "</MilestoneAnalyticsEventPassword></MilestoneAnalyticsEvent></ServiceSettings>";
             XmlSerializer serializer = new XmlSerializer(typeof(AnalyticsStreamingServer.ServiceSettings));
             AnalyticsStreamingServer.ServiceSettings loaded = (AnalyticsStreamingServer.ServiceSettings)serializer.Deserialize(new StringReader(xml));
             AnalyticsStreamingServer.ServiceSettings copy = (AnalyticsStreamingServer.ServiceSettings)loaded.Clone();
@@ -239,6 +254,8 @@ namespace BackEnd.Tests.ServiceManager
             Assert.NotEqual("Plain#Pass1", copy.Password);
             Assert.Equal("Plain#Pass1", AES.DecryptPasswordString(copy.Password));
             Assert.Equal("Http#Pass1", AES.DecryptPasswordString(copy.HttpUserPassword));
+            Assert.NotEqual(eventPassword, copy.MilestoneAnalyticsEvent.MilestoneAnalyticsEventPassword);
+            Assert.Equal("Event#Pass1", AES.DecryptPasswordString(copy.MilestoneAnalyticsEvent.MilestoneAnalyticsEventPassword));
 
             // Once saved, the converted file is not converted again.
             StringWriter saved = new StringWriter();
