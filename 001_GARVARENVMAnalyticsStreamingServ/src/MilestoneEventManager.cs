@@ -22,7 +22,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         public static void InitializeMilestoneEvent()
         {
             //Initialization using Milestone Environment *********
-            if (SettingsReader.SrvSettings.TriggerRemoteVMSType != 22001)
+            if (SettingsReader.SrvSettings.TriggerRemoteVMSType != (int)TriggerRemoteVMSType.TCPNotification)
             {
                 uri = new UriBuilder(SettingsReader.SrvSettings.TriggerRemoteAddress).Uri;
                 // The timer is created stopped; it only runs after a failed login and then fires

@@ -39,9 +39,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 switch (SettingsReader.SrvSettings.TriggerRemoteVMSType)
                 {
-                    case 22002: return false;
-                    case 22003: return false;
-                    case 22004: return false;
+                    case (int)TriggerRemoteVMSType.MADNotification: return false;
+                    case (int)TriggerRemoteVMSType.MADNotification_Only_AlertObj: return false;
+                    case (int)TriggerRemoteVMSType.MADNotification_Only_GARVAREN: return false;
                     default: return true;
                 }
             }
