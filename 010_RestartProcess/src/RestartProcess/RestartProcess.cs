@@ -38,7 +38,7 @@ namespace RestartProcess
             // containing spaces stays one argument.
             if (args.Arguments.Count > 0)
             {
-                info.Arguments = string.Join(" ", args.Arguments.Select(quoteArgument).ToArray());
+                info.Arguments = string.Join(" ", args.Arguments.Select(QuoteArgument).ToArray());
             }
             if (args.StartMode == ProcessStartMode.Admin)
             {
@@ -52,7 +52,7 @@ namespace RestartProcess
             Process.Start(info);
         }
 
-        private static string quoteArgument(string arg)
+        private static string QuoteArgument(string arg)
         {
             if (arg.Length > 0 && arg.IndexOfAny(new char[] { ' ', '\t', '"' }) < 0)
                 return arg;
