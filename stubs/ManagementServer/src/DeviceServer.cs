@@ -154,8 +154,9 @@ namespace ManagementServerStandIn
                 w.Write((ushort)(now.Second * 1000 + now.Millisecond));
                 w.Write((now - new DateTime(1970, 1, 1)).TotalSeconds);
                 w.Write(camera.CameraNumber);
-                w.Write((ushort)camera.CameraName.Length);
-                w.Write(Encoding.ASCII.GetBytes(camera.CameraName));
+                byte[] name = Encoding.ASCII.GetBytes(camera.CameraName);
+                w.Write((ushort)name.Length);
+                w.Write(name);
             });
         }
 
