@@ -177,12 +177,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             {
                 foreach (var mipStreamItem in MIPStreams.mipStreamList)
                 {
-                    if (mipStreamItem.ChannelConnectionTimer != null)
-                    {
-                        mipStreamItem.ChannelConnectionTimer.Stop();
-                        mipStreamItem.ChannelConnectionTimer.Dispose();
-                        mipStreamItem.ChannelConnectionTimer = null;
-                    }
+                    StopChannelConnectionTimer(mipStreamItem);
                     if (mipStreamItem.MetadataProviderChannel == null)
                     {
                         continue;
@@ -219,12 +214,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             }
 
             // try stop ChannelConnectionTimer
-            if (mipStreamItem.ChannelConnectionTimer != null)
-            {
-                mipStreamItem.ChannelConnectionTimer.Stop();
-                mipStreamItem.ChannelConnectionTimer.Dispose();
-                mipStreamItem.ChannelConnectionTimer = null;
-            }
+            StopChannelConnectionTimer(mipStreamItem);
 
             mipStreamItem.ChanelActive = true;
             PrtServer.WriteInfo(
@@ -283,6 +273,16 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
             // session closed.
             mipStreamItem.ChannelConnectionTimer.Elapsed += (sender, e) => ChannelConnectionTimer_Elapsed(sender, e, mipStreamItem);
             mipStreamItem.ChannelConnectionTimer.Start();
+        }
+
+        private static void StopChannelConnectionTimer(MIPStream mipStream)
+        {
+            if (mipStream.ChannelConnectionTimer != null)
+            {
+                mipStream.ChannelConnectionTimer.Stop();
+                mipStream.ChannelConnectionTimer.Dispose();
+                mipStream.ChannelConnectionTimer = null;
+            }
         }
 
         /// <summary>
