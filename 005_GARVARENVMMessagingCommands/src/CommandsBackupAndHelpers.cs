@@ -815,7 +815,7 @@ namespace GARVAREN.VM.Messaging.Commands
             MemoryStream dms = new MemoryStream(decopmressed);
             dms.Position = 0;
 
-            BinaryFormatter bf = new BinaryFormatter();
+            BinaryFormatter bf = new BinaryFormatter { Binder = new XmlCommandBinder() };
             var data = bf.Deserialize(dms);
             dms.Close();
 

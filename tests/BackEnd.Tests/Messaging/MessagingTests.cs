@@ -3,9 +3,12 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Threading;
 using GARVAREN.VM.Messaging;
 using GARVAREN.VM.Messaging.Commands;
 using Xunit;
@@ -30,10 +33,10 @@ namespace BackEnd.Tests.Messaging
             return q;
         }
 
-        static XmlConnectionEventArgs WaitFor(BlockingCollection<XmlConnectionEventArgs> q, XmlConnectionEvent id)
+        static XmlConnectionEventArgs WaitFor(BlockingCollection<XmlConnectionEventArgs> q, XmlConnectionEvent id, int milliseconds = 5000)
         {
             XmlConnectionEventArgs e;
-            while (q.TryTake(out e, 5000))
+            while (q.TryTake(out e, milliseconds))
                 if (e.EventID == id) return e;
             throw new TimeoutException("no " + id);
         }
@@ -97,6 +100,53 @@ namespace BackEnd.Tests.Messaging
             }
         }
 
+        [Serializable]
+        public class NoMessage
+        {
+            public static int Built;
+            [OnDeserialized]
+            void Done(StreamingContext context) { Built++; }
+        }
+
+        [Fact]
+        public void AnObjectThatIsNoMessageIsNotBuiltAndTheSenderIsCutOff()
+        {
+            NoMessage.Built = 0;
+            ushort port = FreePort(), multiPort = FreePort();
+            using (XmlServerConnection server = new XmlServerConnection("127.0.0.1", port, false, SslProtocols.None, false, null, 1))
+            using (XmlMultiServerConnection multi = new XmlMultiServerConnection("127.0.0.1", multiPort, 4, 1))
+            {
+                foreach (var s in new Tuple<XmlConnection, ushort>[] { Tuple.Create<XmlConnection, ushort>(server, port), Tuple.Create<XmlConnection, ushort>(multi, multiPort) })
+                {
+                    var events = Events(s.Item1);
+                    if (s.Item1 == server) server.Start(); else multi.Start();
+                    using (TcpClient peer = new TcpClient("127.0.0.1", s.Item2))
+                    {
+                        WaitFor(events, XmlConnectionEvent.Connected);
+                        new BinaryFormatter().Serialize(peer.GetStream(), new NoMessage());
+                        Assert.Contains("SerializationException", WaitFor(events, XmlConnectionEvent.Disconnected).Message);
+                    }
+                }
+            }
+
+            // The client, as a server's peer, refuses it too.
+            TcpListener listener = new TcpListener(IPAddress.Loopback, FreePort());
+            listener.Start();
+            using (XmlClientConnection client = new XmlClientConnection("127.0.0.1", (ushort)((IPEndPoint)listener.LocalEndpoint).Port, 2))
+            {
+                var events = Events(client);
+                client.Connect();
+                using (TcpClient peer = listener.AcceptTcpClient())
+                {
+                    WaitFor(events, XmlConnectionEvent.Connected);
+                    new BinaryFormatter().Serialize(peer.GetStream(), new NoMessage());
+                    Assert.Contains("SerializationException", WaitFor(events, XmlConnectionEvent.Disconnected).Message);
+                }
+            }
+            listener.Stop();
+            Assert.Equal(0, NoMessage.Built);
+        }
+
         [Fact]
         public void XmlConfigurationTravelsCompressed()
         {
@@ -114,6 +164,73 @@ namespace BackEnd.Tests.Messaging
             Assert.True(wire.Length < Encoding.UTF8.GetByteCount(xml) / 4, "payload not compressed: " + wire.Length);
             Assert.Equal("", new MA_XMLConfiguration(1, 2, "", 3).XMLConfig);
             Assert.Null(new MA_XMLConfiguration(1, 2, null, 3).XMLConfig);
+        }
+
+        /// <summary>
+        /// A self-signed certificate made by openssl, in a PKCS#12 form Mono reads.
+        /// </summary>
+        static readonly Lazy<X509Certificate2> Certificate = new Lazy<X509Certificate2>(() =>
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "backend-tls-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string args in new[] { "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 2 -subj /CN=backend-test",
+                                            "pkcs12 -export -in c.pem -inkey k.pem -out c.pfx -passout pass:pw -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1" })
+            {
+                var openssl = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true });
+                openssl.StandardError.ReadToEnd();
+                openssl.WaitForExit();
+            }
+            return new X509Certificate2(Path.Combine(dir, "c.pfx"), "pw");
+        });
+
+        class TlsServer : XmlServerConnection
+        {
+            public TlsServer(ushort port) : base("127.0.0.1", port, true, SslProtocols.Tls12, true, "backend-test", 1) { }
+            protected override void LoadCertificate(string certificateName) { certificate = Certificate.Value; }
+        }
+
+        class TlsMultiServer : XmlMultiServerConnection
+        {
+            public TlsMultiServer(ushort port, ushort sslPort) : base("127.0.0.1", port, sslPort, 4, SslProtocols.Tls12, true, "backend-test", 1) { }
+            protected override void LoadCertificate(string certificateName) { certificate = Certificate.Value; }
+        }
+
+        [Fact]
+        public void AFailedTlsHandshakeLeavesTheServerFreeToListenAgain()
+        {
+            ushort port = FreePort();
+            using (TlsServer server = new TlsServer(port))
+            {
+                var events = Events(server);
+                server.Start();
+                WaitFor(events, XmlConnectionEvent.Started);
+                using (TcpClient peer = new TcpClient("127.0.0.1", port))
+                {
+                    byte[] notTls = Encoding.ASCII.GetBytes("GET / HTTP/1.0\r\n\r\n");
+                    peer.GetStream().Write(notTls, 0, notTls.Length);
+                    WaitFor(events, XmlConnectionEvent.Error);
+                }
+                server.Start();
+                WaitFor(events, XmlConnectionEvent.Started);
+            }
+        }
+
+        [Fact]
+        public void AClientSilentInItsTlsHandshakeIsGivenUpAndOthersStillConnect()
+        {
+            ushort port = FreePort(), sslPort = FreePort();
+            using (TlsMultiServer server = new TlsMultiServer(port, sslPort))
+            using (TcpClient silent = new TcpClient())
+            using (XmlClientConnection other = new XmlClientConnection("127.0.0.1", port, 2))
+            {
+                var events = Events(server);
+                server.Start();
+                silent.Connect("127.0.0.1", sslPort);
+                Thread.Sleep(500);
+                other.Connect();
+                // The other client gets in once the silent one's handshake is given up.
+                WaitFor(events, XmlConnectionEvent.Connected, XmlConnection.SendTimeout + 10000);
+            }
         }
 
         [Fact]

@@ -235,7 +235,7 @@ namespace GARVAREN.VM.Messaging
                 bool localSslConnection = this.SslConnection;
                 SslStream localSslStream = this.sslStream;
 
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Commands.XmlCommandBinder() };
 
                 while (connected)
                 {
@@ -256,12 +256,12 @@ namespace GARVAREN.VM.Messaging
                     }
                     catch (ArgumentException)
                     {
-                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(); // Reset this... Messed up...
+                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Commands.XmlCommandBinder() }; // Reset this... Messed up...
                         FireConnectionEvent(XmlConnectionEvent.InvalidVersion, "Server version mismatch - ArgumentException.\r\n");
                     }
                     catch (FormatException)
                     {
-                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(); // Reset this... Messed up...
+                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Commands.XmlCommandBinder() }; // Reset this... Messed up...
                         FireConnectionEvent(XmlConnectionEvent.InvalidVersion, "Server version mismatch - FormatException.\r\n");
                     }
                     catch (System.Runtime.Serialization.SerializationException)

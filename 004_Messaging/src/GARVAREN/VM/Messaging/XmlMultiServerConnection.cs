@@ -67,8 +67,12 @@ namespace GARVAREN.VM.Messaging
                 this.sslConnection = sslConnection;
                 if (sslConnection)
                 {
+                    // The handshake runs under the client list lock in the accept callback, so a
+                    // client that never completes it is given up after SendTimeout.
+                    this.tcpClient.ReceiveTimeout = SendTimeout;
                     sslStream = new SslStream(this.tcpClient.GetStream(), leaveInnerStreamOpen: false);
                     sslStream.AuthenticateAsServer(cert, clientCertificateRequired: false, sslProtocols, checkCertificateRevocation: true);
+                    this.tcpClient.ReceiveTimeout = 0;
                 }
                 this.deserializingThread = deserializingThread;
                 this.sendQueueTimer = sendQueueTimer;
@@ -580,7 +584,7 @@ namespace GARVAREN.VM.Messaging
                     TcpClient client = (clientDataFromIndex != null) ? clientDataFromIndex.TcpClient : null;
                     bool flag = clientDataFromIndex != null && clientDataFromIndex.SslConnection;
                     SslStream sslStream = (clientDataFromIndex != null) ? clientDataFromIndex.SslStream : null;
-                    BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    BinaryFormatter binaryFormatter = new BinaryFormatter { Binder = new XmlCommandBinder() };
                     while (client != null)
                     {
                         try
@@ -591,12 +595,12 @@ namespace GARVAREN.VM.Messaging
                         }
                         catch (ArgumentException)
                         {
-                            binaryFormatter = new BinaryFormatter();
+                            binaryFormatter = new BinaryFormatter { Binder = new XmlCommandBinder() };
                             FireConnectionEvent(XmlConnectionEvent.InvalidVersion, "Client version mismatch - ArgumentException.\r\n", null, clientIndex);
                         }
                         catch (FormatException)
                         {
-                            binaryFormatter = new BinaryFormatter();
+                            binaryFormatter = new BinaryFormatter { Binder = new XmlCommandBinder() };
                             FireConnectionEvent(XmlConnectionEvent.InvalidVersion, "Client version mismatch - FormatException.\r\n", null, clientIndex);
                         }
                         catch (SerializationException)
@@ -759,7 +763,7 @@ namespace GARVAREN.VM.Messaging
         public override void Dispose()
         {
             base.Dispose();
-            foreach (ClientData tcpClient in tcpClients)
+            foreach (ClientData tcpClient in tcpClients.ToArray())
             {
                 try
                 {

@@ -120,15 +120,15 @@ namespace GARVAREN.VM.Messaging
                 tcpClient.LingerState = new LingerOption(true, 60);
                 tcpClient.NoDelay = true;
 
-                // Everything connect...
-                connected = true;
-
                 // SSL Connection
                 if (SslConnection)
                 {
                     sslStream = new System.Net.Security.SslStream(tcpClient.GetStream(), false);
                     sslStream.AuthenticateAsServer(this.certificate, false, SslProtocols, true);
                 }
+
+                // Everything connect... (after the handshake: a failed one leaves Start() free to listen again)
+                connected = true;
 
                 // Has to be created after SSL connect...
                 string IPString = (clientIP.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6 ? String.Format("[{0}]:{1}", clientIP.ToString(), clientEndpoint.Port) : String.Format("{0}:{1}", clientIP.ToString(), clientEndpoint.Port));
@@ -156,7 +156,7 @@ namespace GARVAREN.VM.Messaging
             {
                 TcpClient localCopy = tcpClient;
 
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Commands.XmlCommandBinder() };
 
                 bool localSslConnection = this.SslConnection;
                 System.Net.Security.SslStream localSslStream = this.sslStream;
@@ -180,12 +180,12 @@ namespace GARVAREN.VM.Messaging
                     }
                     catch (ArgumentException)
                     {
-                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(); // Reset this... Messed up...
+                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Commands.XmlCommandBinder() }; // Reset this... Messed up...
                         FireConnectionEvent(XmlConnectionEvent.InvalidVersion, "Client version mismatch - ArgumentException.\r\n");
                     }
                     catch (FormatException)
                     {
-                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter(); // Reset this... Messed up...
+                        binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Commands.XmlCommandBinder() }; // Reset this... Messed up...
                         FireConnectionEvent(XmlConnectionEvent.InvalidVersion, "Client version mismatch - FormatException.\r\n");
                     }
                     catch (System.Runtime.Serialization.SerializationException)
