@@ -280,9 +280,10 @@ namespace CentralManagement
         #endregion
 
         /// <summary>
-        /// Returns true when this instance matches the other and nothing needs saving, and false as
-        /// soon as one compared value differs. The checks stop at the first difference, so the bind
-        /// address checks after it do not run and valid stays true in that case. A null argument
+        /// Returns true when this instance matches the other and nothing needs saving, and false
+        /// when a compared value differs. The checks stop at the first difference before the bind
+        /// addresses, so the bind address checks after it do not run and valid stays true in that
+        /// case; both bind addresses are checked before a changed one returns false. A null argument
         /// throws on the first dereference. Sentinel.SentinelStartDirectory, read-only in the grid,
         /// is not compared.
         /// </summary>
@@ -368,9 +369,10 @@ namespace CentralManagement
             // When this side's client bind address is null or empty and the other side differs, it
             // counts as a plain change with no address validation. An empty value therefore skips
             // CheckValidIpOrDns.
+            bool changed = false;
             if (String.IsNullOrEmpty(this.BindAddress.BindAddressClients) && this.BindAddress.BindAddressClients != settings.BindAddress.BindAddressClients)
             {
-                return false;
+                changed = true;
             }
             else if (this.BindAddress.BindAddressClients != settings.BindAddress.BindAddressClients)
             {
@@ -397,15 +399,14 @@ namespace CentralManagement
                     return true;
                 }
 
-                // This is a valid changed client bind address. It returns before the subsystem
-                // address is compared or validated.
-                return false;
+                // This is a valid changed client bind address; the subsystem address is still
+                // compared and validated below.
+                changed = true;
             }
-            // This follows the same rules as the client bind address. It is reached only when the
-            // client bind addresses are equal.
+            // This follows the same rules as the client bind address.
             if (String.IsNullOrEmpty(this.BindAddress.BindAddressSubSystems) && this.BindAddress.BindAddressSubSystems != settings.BindAddress.BindAddressSubSystems)
             {
-                return false;
+                changed = true;
             }
             else if (this.BindAddress.BindAddressSubSystems != settings.BindAddress.BindAddressSubSystems)
             {
@@ -425,10 +426,11 @@ namespace CentralManagement
                     return true;
                 }
 
-                return false;
+                changed = true;
             }
-            // All compared values match and any validation passed, so valid is still true here.
-            return true;
+            // Every other value matches and no changed bind address was invalid, so valid is
+            // still true here.
+            return !changed;
         }
         public object Clone()
         {

@@ -231,6 +231,15 @@ namespace BackEnd.Tests.ServiceManager
             Assert.True(equal);
             Assert.False(valid);
             Assert.Equal(new[] { Resources.SettingsNameManagerBindAddessCMS }, shown);
+
+            // The same for the central management server's subsystem bind address.
+            CentralManagement.Settings central = new CentralManagement.Settings();
+            bindAddresses = Edited(central, "bindAddressClients", "127.0.0.1");
+            TypeDescriptor.GetProperties(bindAddresses)["bindAddressSubSystems"].SetValue(bindAddresses, "127.0.0.300");
+            shown = ClosingDialogs(() => equal = IsEquals(bindAddresses, central, out valid));
+            Assert.True(equal);
+            Assert.False(valid);
+            Assert.Equal(new[] { Resources.SettingsNameManagerBindAddressSubSystems }, shown);
         }
 
         [Fact]
