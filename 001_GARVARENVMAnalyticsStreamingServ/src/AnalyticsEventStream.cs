@@ -12,6 +12,11 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         public string CameraIP { get; set; }
         public bool Active { get; set; }
         public List<AnalyticsEventStreamData> StreamDataList { get; set; }
+        // After an alert or activity for this camera, its frame current at that time is added to
+        // the stream on the camera's next frame.
+        public bool InsertLatestUpdateCall { get; set; }
+        public byte[] DataOfLatestUpdateCall { get; set; }
+        public DateTime LatestUpdateCallTime { get; set; }
 
         public AnalyticsEventStream(uint cameraUID, string cameraIP)
         {

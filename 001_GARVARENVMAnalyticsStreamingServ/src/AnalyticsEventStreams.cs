@@ -83,15 +83,12 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         static string GARVAREN_ANATYTICS_ACTIVITY = "GARVAREN-Analytics-Activity";
 #pragma warning restore 414
 
-        static bool insertLatestUpdateCall = false;
         static DateTime lastEventTime;
         static DateTime latestStreamDataListInsertionTime;
-        static DateTime latestUpdateCallTime;
         static string type = string.Empty;
         static string message = string.Empty;
         static string description = string.Empty;
         static string alertObjStr = string.Empty;
-        static byte[] dataOfLatestUpdateCall = null;
         static AnalyticsObjectList analyticsObjList;
         static string currentAnatyticsXml = string.Empty;
 
@@ -103,8 +100,8 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         /// <summary>
         /// Entry point for every metadata frame from a camera. All per-stream buffering happens
         /// under Lock, so frame updates for different cameras are serialised against each other.
-        /// The static fields lastEventTime, type, message, dataOfLatestUpdateCall and
-        /// insertLatestUpdateCall are shared by all cameras, not kept per stream.
+        /// The static fields lastEventTime, type and message are shared by all cameras; the frame
+        /// current at an alert is kept per stream.
         /// </summary>
         public static void UpdateMetaData(uint cameraUID, string cameraIP, byte[] data)
         {
@@ -132,9 +129,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         {
                             // Keep a private copy of the frame. The buffered entry then does not
                             // share the caller's array, which may be reused for the next frame.
-                            dataOfLatestUpdateCall = new byte[data.Length];
-                            Array.Copy(data, dataOfLatestUpdateCall, data.Length);
-                            stream.StreamDataList.Add(new AnalyticsEventStreamData(dataOfLatestUpdateCall, DateTime.Now));
+                            stream.DataOfLatestUpdateCall = new byte[data.Length];
+                            Array.Copy(data, stream.DataOfLatestUpdateCall, data.Length);
+                            stream.StreamDataList.Add(new AnalyticsEventStreamData(stream.DataOfLatestUpdateCall, DateTime.Now));
 
                             if (SysConf.MAE) // for MIP SDK
                                 SendMAEMessage(stream);
@@ -162,9 +159,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         {
                             // If sampling has left the buffer empty, the frame captured at alert
                             // time is added so that the send below still has at least one frame.
-                            if (insertLatestUpdateCall && stream.StreamDataList.Count == 0)
+                            if (stream.InsertLatestUpdateCall && stream.StreamDataList.Count == 0)
                             {
-                                stream.StreamDataList.Add(new AnalyticsEventStreamData(dataOfLatestUpdateCall, latestUpdateCallTime));
+                                stream.StreamDataList.Add(new AnalyticsEventStreamData(stream.DataOfLatestUpdateCall, stream.LatestUpdateCallTime));
                             }
 
                             if (SysConf.MAE) // for MIP SDK
@@ -208,20 +205,20 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                     }
 
                     // When an alert arrived since the last frame, the frame that was current at
-                    // alert time (the previous call's copy) is added with its own timestamp. The
+                    // alert time (this camera's previous frame) is added with its own timestamp. The
                     // event window then starts at the moment of the alert.
-                    if (insertLatestUpdateCall)
+                    if (stream.InsertLatestUpdateCall)
                     {
-                        stream.StreamDataList.Add(new AnalyticsEventStreamData(dataOfLatestUpdateCall, latestUpdateCallTime));
+                        stream.StreamDataList.Add(new AnalyticsEventStreamData(stream.DataOfLatestUpdateCall, stream.LatestUpdateCallTime));
                         latestStreamDataListInsertionTime = DateTime.Now;
-                        insertLatestUpdateCall = false;
+                        stream.InsertLatestUpdateCall = false;
                     }
 
                     // Remember this frame and its time. A following alert then refers to the frame
                     // that was current when it arrived.
-                    dataOfLatestUpdateCall = new byte[data.Length];
-                    Array.Copy(data, dataOfLatestUpdateCall, data.Length);
-                    latestUpdateCallTime = DateTime.Now;
+                    stream.DataOfLatestUpdateCall = new byte[data.Length];
+                    Array.Copy(data, stream.DataOfLatestUpdateCall, data.Length);
+                    stream.LatestUpdateCallTime = DateTime.Now;
                 }
                 catch (Exception ex)
                 {
@@ -247,7 +244,6 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                 case XmlCommandID.MA_InsertAlert:
                     {
                         MA_InsertAlert alert = command as MA_InsertAlert;
-                        insertLatestUpdateCall = true;
                         // The alert time is held in local time because UpdateMetaData compares it
                         // with DateTime.Now.
                         lastEventTime = alert.AlertDateTime.ToLocalTime();
@@ -258,6 +254,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         AnalyticsEventStream stream = (from s in AnalyticsEventStreamList where s.CameraUID == alert.AlertDeviceUID select s).FirstOrDefault();
                         if (stream != null)
                         {
+                            stream.InsertLatestUpdateCall = true;
                             stream.Active = true;    // create alert event.
                         }
                     }
@@ -269,7 +266,6 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         // not deactivate the stream.
                         if (activityStatus.Activity)
                         {
-                            insertLatestUpdateCall = true;
                             // Activity has no timestamp of its own, so the post-event wait is
                             // measured from the time the command is received.
                             lastEventTime = DateTime.Now;
@@ -279,6 +275,7 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                             AnalyticsEventStream stream = (from s in AnalyticsEventStreamList where s.CameraUID == activityStatus.CameraUID select s).FirstOrDefault();
                             if (stream != null)
                             {
+                                stream.InsertLatestUpdateCall = true;
                                 stream.Active = true;    // create alert event.
                             }
                         }

@@ -67,33 +67,59 @@ namespace BackEnd.Tests.Triggers
                     // is dropped, so it is sent again until the event comes.
                     SendAlertUntil(management, "alert 1900022 1", listener.Pending);
 
-                    using (TcpClient client = listener.AcceptTcpClient())
+                    XNamespace ns = "urn:milestone-systems";
+                    XElement ev = ReceiveMadEvent(listener);
+                    XElement header = ev.Element(ns + "EventHeader");
+                    Assert.Equal("Alert_Detection", (string)header.Element(ns + "Type"));
+                    Assert.Equal("GARVAREN-Analytics-Alarm", (string)header.Element(ns + "Message"));
+                    Assert.Equal("127.0.0.1", (string)header.Element(ns + "Source").Element(ns + "Name"));
+
+                    XElement box = ev.Element(ns + "ObjectList").Element(ns + "Object").Element(ns + "BoundingBox");
+                    Assert.Equal(new[] { "0.167", "0.078", "0.278", "0.109" },
+                        new[] { "Top", "Left", "Bottom", "Right" }.Select(n => (string)box.Element(ns + n)));
+
+                    string customData = (string)ev.Element(ns + "Vendor").Element(ns + "CustomData");
+                    AssertFramesOfCamera(customData);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void MadNotification_OfOneCamera_CarriesOnlyThatCamerasFrames()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                using (var management = StartManagement(1900025))
+                {
+                    management.Input.Apply("camera 1900026 2 Cam2 OutdoorObjectDetection");
+                    management.Input.Apply("object 1900026 10 10 20 20");
+                    using (var host = ManagedHost(management, 22002, listener, recordAfterEvent: 1))
                     {
-                        NetworkStream stream = client.GetStream();
-                        stream.ReadTimeout = 10000;
-                        string head = ReadHead(stream);
-                        Assert.StartsWith("POST / HTTP/1.1\r\n", head);
-                        Assert.Contains("Content-Type: text/xml", head);
-                        int length = int.Parse(head.Split(new[] { "\r\n" }, StringSplitOptions.None).First(l => l.StartsWith("Content-Length: ")).Substring(16));
-                        byte[] body = new byte[length];
-                        for (int read = 0; read < length;)
-                            read += stream.Read(body, read, length - read);
-                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n");
-                        stream.Write(reply, 0, reply.Length);
+                        host.Start();
+                        ManagedTests.WaitFor(() => management.DeviceServer.ConnectionCount > 1);
+                        // Frames of both cameras arrive between the alerts; the event is sent a
+                        // second after the last one.
+                        Thread.Sleep(1000);
+                        for (int i = 0; i < 6; i++)
+                        {
+                            management.Execute("alert 1900025 1");
+                            Thread.Sleep(250);
+                        }
+                        ManagedTests.WaitFor(listener.Pending);
 
                         XNamespace ns = "urn:milestone-systems";
-                        XElement ev = XDocument.Parse(Encoding.UTF8.GetString(body)).Root;
-                        XElement header = ev.Element(ns + "EventHeader");
-                        Assert.Equal("Alert_Detection", (string)header.Element(ns + "Type"));
-                        Assert.Equal("GARVAREN-Analytics-Alarm", (string)header.Element(ns + "Message"));
-                        Assert.Equal("127.0.0.1", (string)header.Element(ns + "Source").Element(ns + "Name"));
-
-                        XElement box = ev.Element(ns + "ObjectList").Element(ns + "Object").Element(ns + "BoundingBox");
-                        Assert.Equal(new[] { "0.167", "0.078", "0.278", "0.109" },
-                            new[] { "Top", "Left", "Bottom", "Right" }.Select(n => (string)box.Element(ns + n)));
-
-                        string customData = (string)ev.Element(ns + "Vendor").Element(ns + "CustomData");
-                        AssertFramesOfCamera(customData);
+                        string customData = (string)ReceiveMadEvent(listener).Element(ns + "Vendor").Element(ns + "CustomData");
+                        string[] frames = customData.Split('*');
+                        Assert.True(frames.Length > 1);
+                        foreach (string frame in frames.Take(frames.Length - 1))
+                            using (var reader = new MetaDataReader { Data = Convert.FromBase64String(frame) })
+                                Assert.Equal("Cam1", reader.GetGeneral().CameraName);
                     }
                 }
             }
@@ -164,7 +190,7 @@ namespace BackEnd.Tests.Triggers
             return ManagedTests.StartManagement(cameraUID, "secret", alarm: true);
         }
 
-        private static ServerHost ManagedHost(ManagementStandIn management, int vmsType, TcpListener trigger, string vmsPassword = null)
+        private static ServerHost ManagedHost(ManagementStandIn management, int vmsType, TcpListener trigger, string vmsPassword = null, int recordAfterEvent = 0)
         {
             return ManagedTests.ManagedHost(management, "secret", management.Input.Cameras[0].CameraUID, s =>
             {
@@ -173,7 +199,7 @@ namespace BackEnd.Tests.Triggers
                 s.TriggerRemoteAlarm = true;
                 s.TriggerRemoteVMSType = vmsType;
                 s.TriggerRemotePort = trigger == null ? ServerHost.FreePort() : ((IPEndPoint)trigger.LocalEndpoint).Port;
-                s.TriggerRemoteRecordAfterEvent = 0;
+                s.TriggerRemoteRecordAfterEvent = recordAfterEvent;
                 s.MilestoneAnalyticsEvent.MilestoneAnalyticsEventUsername = "vmsuser";
                 s.MilestoneAnalyticsEvent.MilestoneAnalyticsEventPassword = AES.EncryptPasswordString(vmsPassword ?? "vmspass");
             });
@@ -187,6 +213,28 @@ namespace BackEnd.Tests.Triggers
                 Thread.Sleep(250);
             }
             Assert.True(done(), "no event after " + alert);
+        }
+
+        /// <summary>
+        /// Takes the trigger's POST, answers 200 and returns its AnalyticsEvent.
+        /// </summary>
+        private static XElement ReceiveMadEvent(TcpListener listener)
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+                NetworkStream stream = client.GetStream();
+                stream.ReadTimeout = 10000;
+                string head = ReadHead(stream);
+                Assert.StartsWith("POST / HTTP/1.1\r\n", head);
+                Assert.Contains("Content-Type: text/xml", head);
+                int length = int.Parse(head.Split(new[] { "\r\n" }, StringSplitOptions.None).First(l => l.StartsWith("Content-Length: ")).Substring(16));
+                byte[] body = new byte[length];
+                for (int read = 0; read < length;)
+                    read += stream.Read(body, read, length - read);
+                byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n");
+                stream.Write(reply, 0, reply.Length);
+                return XDocument.Parse(Encoding.UTF8.GetString(body)).Root;
+            }
         }
 
         private static string ReadHead(System.IO.Stream stream)
