@@ -143,8 +143,9 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
         }
         /// <summary>
         /// Rebuilds the camera list from a system configuration. A null configuration leaves the
-        /// previous state untouched. Any exception is logged and stops the build, leaving a partly
-        /// filled list.
+        /// previous state untouched. A device server address that does not resolve is logged and
+        /// its cameras are left out; any other exception is logged and stops the build, leaving a
+        /// partly filled list.
         /// </summary>
         public static void CameraConfigInit(VMSystem ivisConfig)
         {
@@ -184,8 +185,18 @@ namespace GARVAREN.VM.AnalyticsStreamingServer
                         }
 
                         // The device server address is resolved once per active video device and
-                        // shared by all of its cameras.
-                        IPAddress iPAddress = GetHostEntry(deviceServer.DeviceServerIP);
+                        // shared by all of its cameras. One that does not resolve leaves out only
+                        // this device's cameras.
+                        IPAddress iPAddress;
+                        try
+                        {
+                            iPAddress = GetHostEntry(deviceServer.DeviceServerIP);
+                        }
+                        catch (Exception exp)
+                        {
+                            PrtServer.WriteErr("CameraConfigInit: device server '{0}': exception:{1}", deviceServer.DeviceServerIP, exp.Message);
+                            continue;
+                        }
 
                         foreach (GARVAREN.VM.SysConf.Camera camera in videoDevice.VideoDeviceCameraList)
                         {

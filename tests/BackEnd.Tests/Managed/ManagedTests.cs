@@ -45,6 +45,27 @@ namespace BackEnd.Tests.Managed
         }
 
         [Fact]
+        public void ADeviceServerThatDoesNotResolve_LeavesOutOnlyItsCameras()
+        {
+            using (var management = StartManagement(1900066, "secret"))
+            using (var host = ManagedHost(management, "secret", 1900066))
+            {
+                host.Start();
+                WaitFor(() => CameraConfiguration.CameraConfigList?.Any(c => c.Camera.CameraUID == 1900066) == true);
+
+                // The same configuration with a device server ahead of it whose name does not resolve.
+                GARVAREN.VM.SysConf.VMSystem system = management.Input.BuildSystem();
+                GARVAREN.VM.SysConf.DeviceServerCnf unresolved = management.Input.BuildSystem().DeviceServerList[0];
+                unresolved.DeviceServerIP = "no-such-device-server.invalid";
+                unresolved.VideoDeviceList[0].VideoDeviceCameraList[0].CameraUID = 1900067;
+                system.DeviceServerList.Insert(0, unresolved);
+                CameraConfiguration.CameraConfigInit(system);
+
+                Assert.Equal(new uint[] { 1900066 }, CameraConfiguration.CameraConfigList.Select(c => c.Camera.CameraUID));
+            }
+        }
+
+        [Fact]
         public void WrongPassword_IsRefused_AndNoConfigurationIsAsked()
         {
             using (var management = StartManagement(1900062, "secret"))
