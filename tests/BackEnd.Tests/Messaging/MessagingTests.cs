@@ -112,36 +112,28 @@ namespace BackEnd.Tests.Messaging
         public void AnObjectThatIsNoMessageIsNotBuiltAndTheSenderIsCutOff()
         {
             NoMessage.Built = 0;
-            ushort port = FreePort(), multiPort = FreePort();
-            using (XmlServerConnection server = new XmlServerConnection("127.0.0.1", port, false, SslProtocols.None, false, null, 1))
-            using (XmlMultiServerConnection multi = new XmlMultiServerConnection("127.0.0.1", multiPort, 4, 1))
+            // Each connection, once its peer is there, is sent an object that is no message.
+            void Refuses(XmlConnection connection, Func<TcpClient> connectPeer)
             {
-                foreach (var s in new Tuple<XmlConnection, ushort>[] { Tuple.Create<XmlConnection, ushort>(server, port), Tuple.Create<XmlConnection, ushort>(multi, multiPort) })
-                {
-                    var events = Events(s.Item1);
-                    if (s.Item1 == server) server.Start(); else multi.Start();
-                    using (TcpClient peer = new TcpClient("127.0.0.1", s.Item2))
-                    {
-                        WaitFor(events, XmlConnectionEvent.Connected);
-                        new BinaryFormatter().Serialize(peer.GetStream(), new NoMessage());
-                        Assert.Contains("SerializationException", WaitFor(events, XmlConnectionEvent.Disconnected).Message);
-                    }
-                }
-            }
-
-            // The client, as a server's peer, refuses it too.
-            TcpListener listener = new TcpListener(IPAddress.Loopback, FreePort());
-            listener.Start();
-            using (XmlClientConnection client = new XmlClientConnection("127.0.0.1", (ushort)((IPEndPoint)listener.LocalEndpoint).Port, 2))
-            {
-                var events = Events(client);
-                client.Connect();
-                using (TcpClient peer = listener.AcceptTcpClient())
+                var events = Events(connection);
+                using (TcpClient peer = connectPeer())
                 {
                     WaitFor(events, XmlConnectionEvent.Connected);
                     new BinaryFormatter().Serialize(peer.GetStream(), new NoMessage());
                     Assert.Contains("SerializationException", WaitFor(events, XmlConnectionEvent.Disconnected).Message);
                 }
+            }
+
+            ushort port = FreePort(), multiPort = FreePort();
+            TcpListener listener = new TcpListener(IPAddress.Loopback, FreePort());
+            listener.Start();
+            using (XmlServerConnection server = new XmlServerConnection("127.0.0.1", port, false, SslProtocols.None, false, null, 1))
+            using (XmlMultiServerConnection multi = new XmlMultiServerConnection("127.0.0.1", multiPort, 4, 1))
+            using (XmlClientConnection client = new XmlClientConnection("127.0.0.1", (ushort)((IPEndPoint)listener.LocalEndpoint).Port, 2))
+            {
+                Refuses(server, () => { server.Start(); return new TcpClient("127.0.0.1", port); });
+                Refuses(multi, () => { multi.Start(); return new TcpClient("127.0.0.1", multiPort); });
+                Refuses(client, () => { client.Connect(); return listener.AcceptTcpClient(); });
             }
             listener.Stop();
             Assert.Equal(0, NoMessage.Built);

@@ -114,12 +114,7 @@ namespace BackEnd.Tests.Triggers
                         ManagedTests.WaitFor(listener.Pending);
 
                         XNamespace ns = "urn:milestone-systems";
-                        string customData = (string)ReceiveMadEvent(listener).Element(ns + "Vendor").Element(ns + "CustomData");
-                        string[] frames = customData.Split('*');
-                        Assert.True(frames.Length > 1);
-                        foreach (string frame in frames.Take(frames.Length - 1))
-                            using (var reader = new MetaDataReader { Data = Convert.FromBase64String(frame) })
-                                Assert.Equal("Cam1", reader.GetGeneral().CameraName);
+                        AssertFramesOfCamera((string)ReceiveMadEvent(listener).Element(ns + "Vendor").Element(ns + "CustomData"));
                     }
                 }
             }
@@ -174,15 +169,17 @@ namespace BackEnd.Tests.Triggers
         }
 
         /// <summary>
-        /// Base64 frames each followed by '*': the metadata streams the camera sent.
+        /// Base64 frames each followed by '*': the metadata streams the camera (Cam1) sent, and
+        /// no other camera's.
         /// </summary>
         private static void AssertFramesOfCamera(string customData)
         {
             string[] frames = customData.Split('*');
             Assert.True(frames.Length > 1);
             Assert.Equal(string.Empty, frames.Last());
-            using (var reader = new MetaDataReader { Data = Convert.FromBase64String(frames[0]) })
-                Assert.Equal("Cam1", reader.GetGeneral().CameraName);
+            foreach (string frame in frames.Take(frames.Length - 1))
+                using (var reader = new MetaDataReader { Data = Convert.FromBase64String(frame) })
+                    Assert.Equal("Cam1", reader.GetGeneral().CameraName);
         }
 
         private static ManagementStandIn StartManagement(uint cameraUID)
